@@ -10,9 +10,9 @@ namespace SetUserRights
     {
         static void Main(string[] args)
         {
-            // CodeBase is a file URI, and GetDirectoryName turns its slashes into backslashes,
-            // leaving a "file:\" prefix that the next line strips to get a plain folder path.
-            var currentDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // CodeBase is a file URI; its local path gives the folder on Windows and under Mono
+            // alike, so the "file:\" strip below finds nothing left to remove.
+            var currentDirectory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             currentDirectory = currentDirectory.Replace(@"file:\", "");
 
             var fullName = Path.Combine(currentDirectory, "subinacl.exe");

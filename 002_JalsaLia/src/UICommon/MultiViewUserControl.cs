@@ -35,7 +35,7 @@ namespace JalsaLia.UICommon
         /// </summary>
         public void StartIdleLoad()
         {
-            Application.Idle += new EventHandler(Application_Idle);
+            System.Windows.Forms.Application.Idle += new EventHandler(Application_Idle);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace JalsaLia.UICommon
             if (currentIndex >= controlDictionary.Count)
             {
                 // A new delegate for the same method and target removes the existing subscription.
-                Application.Idle -= new EventHandler(Application_Idle);
+                System.Windows.Forms.Application.Idle -= new EventHandler(Application_Idle);
                 return;
             }
 

@@ -133,5 +133,17 @@ namespace JalsaLia.UserAdmin
         /// </summary>
         ADM_EDIT_USER = 4194304,
 
+        // Namen, unter denen die Programme die Rechte lesen :
+
+        /// <summary>
+        /// gespeicherte Geräte-Passwörter des Benutzers verwenden
+        /// </summary>
+        View_Spezial = SET_DEVICE_PWD_CHANGE,
+
+        /// <summary>
+        /// Benutzer anlegen und löschen
+        /// </summary>
+        UserAdmin = ADM_EDIT_USER,
+
     }
 }
