@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using JalsaLia;
 using JalsaLia.PluginInterfaces;
+using JalsaLia.Com;
 using JalsaLia.Interfaces;
-using JalsaLia.Structs;
 using JalsaLia.UserAdmin;
 using JalsaLia.Plugin;
 using JalsaLia.Modules;
@@ -18,7 +18,6 @@ using System.ComponentModel.Composition;
 using Plugin_DOPS_300.Core;
 using Plugin_DOPS_300.DataTypes;
 using Plugin_DOPS_300.Commands;
-using Plugin_DOPS_300.Commands.ServiceReport;
 
 namespace Plugin_DOPS_300
 {

@@ -1,10 +1,24 @@
 namespace JalsaLia.Interfaces
 {
+    /// <summary>
+    /// Connection state of a module; the names of host and plug-ins for the same state share its value.
+    /// </summary>
     public enum ModuleState
     {
-        Initializing,
-        NotConnected,
-        Connected,
+        Initializing = 0,
+        DETECTING = Initializing,
+        NotConnected = 1,
+        Offline = NotConnected,
+        STATE_OFFLINE = NotConnected,
+        Connected = 2,
+        Online = Connected,
+        ONLINE = Connected,
+        STATE_ONLINE = Connected,
+        READY = 3,
+        Alarm = 4,
+        STATE_ERROR = Alarm,
+        NoData = 5,
+        STATE_TIMEOUT = NoData,
     }
 
     /// <summary>
@@ -14,10 +28,14 @@ namespace JalsaLia.Interfaces
     public enum WorkFlowState
     {
         Init = 0,
+        Uninitialized,
+        SLEEP,
+        SLPWork,
         Module_LookingForMonitor,
         Module_Check,
         Module_State_Check,
         Master_Data_Check,
+        RESPONSEFINISHED,
         Module_Available,
         Module_DlgShown,
         Module_Reconnected,
@@ -33,10 +51,13 @@ namespace JalsaLia.Interfaces
         OpenSendConfigYes,
         OpenSendConfigNo,
         None,
+        FATALERROR,
     }
 
     public enum ModuleTestCommand
     {
         IDLE,
+        RUNALL,
+        TEST_Commands,
     }
 }

@@ -326,6 +326,10 @@ namespace JalsaLia.Modules
             : base(M6Modules.M6_UNDEF, 0)
         {}
 
+        public ModuleKey(String serial, M6Modules typ)
+            : this(serial, typ, 0)
+        {}
+
         //richtiger Konstruktor für die Funktionalität
         public ModuleKey(String serial, M6Modules typ, long fwVersion, int address = 0)
             : base(typ, fwVersion)

@@ -145,5 +145,84 @@ namespace JalsaLia.UserAdmin
         /// </summary>
         UserAdmin = ADM_EDIT_USER,
 
+        // Namen, unter denen das DOPS-Plugin die Rechte liest :
+
+        /// <summary>
+        /// Ende AUTH-Modus
+        /// </summary>
+        SET_UID = SET_AUTHEND,
+
+        /// <summary>
+        /// Triggerschwellen automatisch ermitteln (Sensoreinstellung)
+        /// </summary>
+        SET_AUTO = CONF_EDIT_SENSORS,
+
+        /// <summary>
+        /// Testwerte (Prüfwerte) aktivieren
+        /// </summary>
+        SET_FREQ = SET_CHECKVALUE,
+
+        /// <summary>
+        /// Testwerte (Prüfwerte) aktivieren, aus der Konfigurationsansicht
+        /// </summary>
+        parameterize_basic = SET_CHECKVALUE,
+
+        SET_PROOF = SET_PROOF_TEST,
+
+        RST_CNT = SET_RESET_COLD_STARTS,
+
+        RST_LATCH = SET_RESET_LATCH,
+
+        RST_DIR = SET_RESET_DIR_OF_ROT,
+
+        RST_MAX_SPEED = SET_RESET_MAX_SPEED,
+
+        CHG_PSWD = SET_DEVICE_PWD_CHANGE,
+
+        CHG_COMP = CONF_EDIT_COM_VALUES,
+
+        /// <summary>
+        /// Konfiguration ansehen (Empfangen, Initialisieren, Drucken, Konfigurationsansicht)
+        /// </summary>
+        R_CNFG = CONF_VIEW,
+
+        R1 = CONF_VIEW,
+
+        DOPS200 = CONF_VIEW,
+
+        /// <summary>
+        /// Konfiguration senden
+        /// </summary>
+        S_CNFG = CONF_SEND,
+
+        SENDDATA = CONF_SEND,
+
+        parameterize_metrolog_instrument = CONF_SEND,
+
+        /// <summary>
+        /// Info-Seite und Grundeinstellungen ändern
+        /// </summary>
+        READ = CONF_EDIT_BASE_SETTINGS,
+
+        /// <summary>
+        /// Sensoreingänge ändern
+        /// </summary>
+        MODE_8 = CONF_EDIT_SENSORS,
+
+        /// <summary>
+        /// Analogausgänge ändern
+        /// </summary>
+        MODE_9 = CONF_EDIT_ANALOG_OUTPUTS,
+
+        /// <summary>
+        /// Digitalausgänge ändern
+        /// </summary>
+        MODE_10 = CONF_EDIT_DIGITAL_OUTPUTS,
+
+        /// <summary>
+        /// Prüfwerte ändern
+        /// </summary>
+        MODE_11 = CONF_EDIT_CHECK_VALUES,
+
     }
 }

@@ -2,11 +2,11 @@ using JalsaLia;
 using JalsaLia.Com;
 using JalsaLia.Interfaces;
 using log4net;
-using Plugin_DOPS_200.CommandsBase;
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.CommandsBase;
+using Plugin_DOPS_300.DataTypes;
 using System.Reflection;
 
-namespace Plugin_DOPS_200.Commands
+namespace Plugin_DOPS_300.Commands
 {
     public class CmdGetBaud
     {

@@ -1,14 +1,12 @@
 using System.Reflection;
 using log4net;
 using JalsaLia;
-using JalsaLia.Di_DO_Typen;
-using JalsaLia.Measurement;
 using JalsaLia.Com;
 using JalsaLia.Interfaces;
-using Plugin_DOPS_200.CommandsBase;
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.CommandsBase;
+using Plugin_DOPS_300.DataTypes;
 
-namespace Plugin_DOPS_200.Commands
+namespace Plugin_DOPS_300.Commands
 {
     /// <summary>
     /// Get command - read General Data from module

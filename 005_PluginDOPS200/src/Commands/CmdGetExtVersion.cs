@@ -4,16 +4,15 @@ using System.IO.Ports;
 using log4net;
 using log4net.Repository.Hierarchy;
 
-using Plugin_DOPS_200.CommandsBase;
+using Plugin_DOPS_300.CommandsBase;
 
 using JalsaLia;
 using JalsaLia.Com;
 using JalsaLia.Interfaces;
-using JalsaLia.MenuModul;
 
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.DataTypes;
 
-namespace Plugin_DOPS_200.Commands
+namespace Plugin_DOPS_300.Commands
 {         
     /// <summary>
     /// Wraps a group 4 command that reads the extended version from the EEPROM of the module at the

@@ -1,12 +1,12 @@
 using JalsaLia;
 using JalsaLia.Com;
 using JalsaLia.Interfaces;
-using Plugin_DOPS_200.CommandsBase;
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.CommandsBase;
+using Plugin_DOPS_300.DataTypes;
 using System.Reflection;
 using log4net;
 
-namespace Plugin_DOPS_200.Commands
+namespace Plugin_DOPS_300.Commands
 {
     /// <summary>
     /// Reads the trigger levels of one module.

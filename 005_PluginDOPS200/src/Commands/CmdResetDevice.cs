@@ -3,12 +3,12 @@
 using System.Reflection;
 using JalsaLia;
 using JalsaLia.Interfaces;
-using Plugin_DOPS_200.CommandsBase;
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.CommandsBase;
+using Plugin_DOPS_300.DataTypes;
 
 #endregion
 
-namespace Plugin_DOPS_200.Commands
+namespace Plugin_DOPS_300.Commands
 {
     /// <summary>
     ///     Reset Kommando

@@ -8,13 +8,14 @@ using log4net;
 using JalsaLia.Interfaces;
 using JalsaLia.Com;
 
-using Plugin_DOPS_200.CommandsBase;
+using Plugin_DOPS_300.CommandsBase;
 
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.DataTypes;
 
 
-namespace Plugin_DOPS_200.Commands
+namespace Plugin_DOPS_300.Commands
 {
+#if !PLUGIN_DOPS_300 // 006 holds CmdSetConfigGen
     class CmdSetConfigGen
     {
         private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
@@ -50,6 +51,7 @@ namespace Plugin_DOPS_200.Commands
 
         #endregion
     }
+#endif
 
     /// <summary>
     /// Resets the module's restart counter. The response has no payload beyond the generic module
@@ -112,6 +114,7 @@ namespace Plugin_DOPS_200.Commands
         #endregion
     }
 
+#if !PLUGIN_DOPS_300 // 006 holds CmdAuthendGen
     /// <summary>
     /// Sends the authentication command with sub-code 0. No payload is passed to getResult.
     /// </summary>
@@ -141,4 +144,5 @@ namespace Plugin_DOPS_200.Commands
 
         #endregion
     }
+#endif
 }

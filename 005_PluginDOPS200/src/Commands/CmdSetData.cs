@@ -3,10 +3,10 @@ using log4net;
 using JalsaLia;
 using JalsaLia.Com;
 using JalsaLia.Interfaces;
-using Plugin_DOPS_200.DataTypes;
-using Plugin_DOPS_200.CommandsBase;
+using Plugin_DOPS_300.DataTypes;
+using Plugin_DOPS_300.CommandsBase;
 
-namespace Plugin_DOPS_200.Commands
+namespace Plugin_DOPS_300.Commands
 {
   class CmdSetData
   {

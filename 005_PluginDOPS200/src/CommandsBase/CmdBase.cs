@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 
-namespace Plugin_DOPS_200.CommandsBase
+namespace Plugin_DOPS_300.CommandsBase
 {
     /// <summary>
     /// Base for serial commands: a subclass drives currStep through run(), and runCommand polls it
@@ -169,7 +169,7 @@ namespace Plugin_DOPS_200.CommandsBase
             if (rxBuffer != null)
             {
                 if (!checkCrc(rxBuffer))
-                    throw new Plugin_DOPS_200.Exceptions.CRCException();
+                    throw new Plugin_DOPS_300.Exceptions.CRCException();
                 
                 resp.ucAddress = getByte(rxBuffer, 0);
                 resp.ucCommand = getByte(rxBuffer, 1);

@@ -2,19 +2,17 @@ using System;
 using System.Linq;
 using JalsaLia;
 using JalsaLia.Com;
-using JalsaLia.Logger;
 using JalsaLia.Events;
 using System.Threading;
-using Messages;
 using MultiLang;
-using Plugin_DOPS_200.DataTypes;
-using Plugin_DOPS_200.Exceptions;
+using Plugin_DOPS_300.DataTypes;
+using Plugin_DOPS_300.Exceptions;
 
 using log4net;
 using System.Reflection;
 
 
-namespace Plugin_DOPS_200.CommandsBase
+namespace Plugin_DOPS_300.CommandsBase
 {
     /// <summary>
     /// Base for a command that runs a timed state machine over a serial port. Subclasses drive the

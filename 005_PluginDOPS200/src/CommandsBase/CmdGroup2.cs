@@ -3,7 +3,7 @@ using System;
 using System.Reflection;
 using System.IO.Ports;
 
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.DataTypes;
 
 using log4net;
 using log4net.Repository.Hierarchy;
@@ -12,10 +12,9 @@ using log4net.Repository.Hierarchy;
 using JalsaLia;
 using JalsaLia.Com;
 using JalsaLia.Interfaces;
-using JalsaLia.MenuModul;
 
 
-namespace Plugin_DOPS_200.CommandsBase
+namespace Plugin_DOPS_300.CommandsBase
 {
     /// <summary>
     /// Holds the last command result and module error code, stamped with the local time of each

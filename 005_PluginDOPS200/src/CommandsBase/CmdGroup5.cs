@@ -4,10 +4,10 @@ using System.IO.Ports;
 using log4net;
 using JalsaLia;
 using JalsaLia.Com;
-using Plugin_DOPS_200.DataTypes;
-using Plugin_DOPS_200.CommandsBase;
+using Plugin_DOPS_300.DataTypes;
+using Plugin_DOPS_300.CommandsBase;
 
-namespace Plugin_DOPS_200.CommandsBase
+namespace Plugin_DOPS_300.CommandsBase
 {
   /// <summary>
   /// Two-phase exchange: an intro telegram, then the data telegram E, then a reply read into T.

@@ -1,6 +1,6 @@
 using JalsaLia.Com;
 
-namespace Plugin_DOPS_200.CommandsBase
+namespace Plugin_DOPS_300.CommandsBase
 {
     /// <summary>
     /// Shared reply header for module commands; field order and widths presumably follow the reply

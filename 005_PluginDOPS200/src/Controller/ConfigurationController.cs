@@ -1,10 +1,10 @@
-namespace Plugin_DOPS_200.Controller
+namespace Plugin_DOPS_300.Controller
 {
 	using System;
 	using System.Windows.Forms;
 
-	using Plugin_DOPS_200.Core;
-	using Plugin_DOPS_200.DataTypes;
+	using Plugin_DOPS_300.Core;
+	using Plugin_DOPS_300.DataTypes;
 
 	using log4net;
 
@@ -13,7 +13,7 @@ namespace Plugin_DOPS_200.Controller
 	using MLRuntime;
 	using MultiLang;
 	using JalsaLia.UserAdmin;
-	using Plugin_DOPS_200.Forms;
+	using Plugin_DOPS_300.Forms;
     using System.Drawing;
 	
 	/// <summary>
@@ -106,7 +106,7 @@ namespace Plugin_DOPS_200.Controller
 			}
 		}
 
-		private void Config_DataChangedEvent(object sender, EventArgs e, Plugin_DOPS_200.DataTypes.Data_3_0 data)
+		private void Config_DataChangedEvent(object sender, EventArgs e, Plugin_DOPS_300.DataTypes.Data_3_0 data)
 		{
 			if (data is MMS6370ConfigData)
 			{
@@ -254,11 +254,11 @@ namespace Plugin_DOPS_200.Controller
 
 			if (configDifferences)
 			{
-				_view.setHeaderInfo(ml.ml_string(334, "Unterschiede"), Color.Yellow, Plugin_DOPS_200.Forms.Components.Led.YELLOW);
+				_view.setHeaderInfo(ml.ml_string(334, "Unterschiede"), Color.Yellow, Plugin_DOPS_300.Forms.Components.Led.YELLOW);
 			}
 			else
 			{
-				_view.setHeaderInfo(ml.ml_string(335, "Identisch"), Color.Black, Plugin_DOPS_200.Forms.Components.Led.GREEN);
+				_view.setHeaderInfo(ml.ml_string(335, "Identisch"), Color.Black, Plugin_DOPS_300.Forms.Components.Led.GREEN);
 			}
 		}
 

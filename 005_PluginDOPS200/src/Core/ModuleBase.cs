@@ -13,7 +13,7 @@ using JalsaLia.PluginInterfaces;
 using JalsaLia.UserAdmin;
 using System.Globalization;
 
-namespace Plugin_DOPS_200.Core
+namespace Plugin_DOPS_300.Core
 {
     /// <summary>
     /// Base for device modules: holds key, plugin link, work state and culture, stops the worker

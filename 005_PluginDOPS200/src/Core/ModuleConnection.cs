@@ -6,9 +6,9 @@ using JalsaLia.Com;
 using JalsaLia.Interfaces;
 using JalsaLia.Modules;
 using JalsaLia.PluginInterfaces;
-using Plugin_DOPS_200.Exceptions;
+using Plugin_DOPS_300.Exceptions;
 
-namespace Plugin_DOPS_200.Core
+namespace Plugin_DOPS_300.Core
 {
     public class ModuleConnection : ModuleDataPool, IComModuleUser
     {

@@ -6,11 +6,11 @@ using JalsaLia;
 using JalsaLia.Interfaces;
 using JalsaLia.UserAdmin;
 using MultiLang;
-using Plugin_DOPS_200.Forms;
-using Plugin_DOPS_200.Forms.Components;
-using Plugin_DOPS_200.Controller;
+using Plugin_DOPS_300.Forms;
+using Plugin_DOPS_300.Forms.Components;
+using Plugin_DOPS_300.Controller;
 
-namespace Plugin_DOPS_200.Core
+namespace Plugin_DOPS_300.Core
 {
     /// <summary>
     /// Builds and owns the menu entries and the two panels for one module, and keeps their enabled

@@ -1,16 +1,15 @@
 using System;
 using System.Linq;
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.DataTypes;
 using System.Threading;
 using System.Windows.Forms;
-using Plugin_DOPS_200.Forms;
+using Plugin_DOPS_300.Forms;
 using System.ComponentModel;
 using JalsaLia;
 using MultiLang;
-using Plugin_DOPS_200.Utils;
 
 
-namespace Plugin_DOPS_200.Core
+namespace Plugin_DOPS_300.Core
 {
 	public class ModulePassword : INotifyPropertyChanged
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Plugin_DOPS_200.DataTypes
+namespace Plugin_DOPS_300.DataTypes
 {
     /// <summary>
     /// Marks a field's byte offset in a serialized telegram, with an optional length or bit mask.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Plugin_DOPS_200.DataTypes {
+namespace Plugin_DOPS_300.DataTypes {
   public class Command_3_0 : Packet_3_0 {
     public override byte[] getBytes() {
       List<byte> lstData = new List<byte>();

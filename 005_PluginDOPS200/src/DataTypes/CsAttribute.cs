@@ -4,7 +4,7 @@ using System.Reflection;
 using Microsoft.Reporting.WinForms;
 using System.Resources;
 
-namespace Plugin_DOPS_200.DataTypes
+namespace Plugin_DOPS_300.DataTypes
 {
     [AttributeUsage(AttributeTargets.Property)]
     public class CsEnabledAttribute : Attribute
@@ -92,6 +92,7 @@ namespace Plugin_DOPS_200.DataTypes
         }
     }
 
+#if !PLUGIN_DOPS_300 // 006 holds CsAttribute
     /// <summary>
     /// Conversion-System Attribute to Template
     /// </summary>
@@ -170,4 +171,5 @@ namespace Plugin_DOPS_200.DataTypes
             return resourceKey;
         }
     }
+#endif
 }

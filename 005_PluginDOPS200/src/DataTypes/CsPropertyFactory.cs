@@ -6,7 +6,7 @@ using System.Reflection;
 using CS_BaseInterface.Reporting;
 using MultiLang;
 
-namespace Plugin_DOPS_200.DataTypes
+namespace Plugin_DOPS_300.DataTypes
 {
     /// <summary>
     /// Turns a data object's public properties marked with CsAttribute into ordered report rows

@@ -1,4 +1,4 @@
-namespace Plugin_DOPS_200.DataTypes {
+namespace Plugin_DOPS_300.DataTypes {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 
 #endregion
 
-namespace Plugin_DOPS_200.DataTypes
+namespace Plugin_DOPS_300.DataTypes
 {
     /// <summary>
     /// Address telegram: a 2-byte address at offset 0 followed by the 2-byte CRC, 4 bytes in total.

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Plugin_DOPS_200.Exceptions;
+using Plugin_DOPS_300.Exceptions;
 using System.Xml.Serialization;
 
-namespace Plugin_DOPS_200.DataTypes
+namespace Plugin_DOPS_300.DataTypes
 {
     [XmlRoot("MMS6370BaudData")]
     public class MMS6370BaudData : Data_3_0

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace Plugin_DOPS_200.DataTypes
+namespace Plugin_DOPS_300.DataTypes
 {
     /// <summary>
     /// Reflection helpers that collect attributes inherited from base members as well as those

@@ -1,6 +1,6 @@
 using System;
 
-namespace Plugin_DOPS_200.DataTypes
+namespace Plugin_DOPS_300.DataTypes
 {
     ///<summary>
     /// Identifiziert Messwerte in diesem Datenobjekt.

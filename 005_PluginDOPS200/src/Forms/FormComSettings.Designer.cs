@@ -4,11 +4,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using JalsaLia.HelpFinder;
 using MultiLang;
-using Plugin_DOPS_200.Core;
-using Plugin_DOPS_200.Forms.Components;
+using Plugin_DOPS_300.Core;
+using Plugin_DOPS_300.Forms.Components;
 using DialogResult=System.Windows.Forms.DialogResult;
 
-namespace Plugin_DOPS_200.Forms
+namespace Plugin_DOPS_300.Forms
 {
     public class FormComSettings : Form
     {

@@ -1,4 +1,4 @@
-namespace Plugin_DOPS_200.Forms
+namespace Plugin_DOPS_300.Forms
 {
     #region using...
 

@@ -10,8 +10,6 @@ using Plugin_DOPS_300.Exceptions;
 using JalsaLia;
 using JalsaLia.Com;
 using JalsaLia.Interfaces;
-using JalsaLia.CommandHandlerData;
-using JalsaLia.CommandHandler;
 
 namespace Plugin_DOPS_300.Commands
 {

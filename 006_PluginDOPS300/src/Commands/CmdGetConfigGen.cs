@@ -5,7 +5,6 @@ using Plugin_DOPS_300.Commands;
 using Plugin_DOPS_300.Core;
 using JalsaLia;
 using JalsaLia.Com;
-using JalsaLia.Common;
 using JalsaLia.Interfaces;
 using System.Reflection;
 

@@ -1,7 +1,6 @@
 using JalsaLia;
 using JalsaLia.Com;
 using JalsaLia.Interfaces;
-using JalsaLia.Structs;
 using Plugin_DOPS_300.CommandsBase;
 using Plugin_DOPS_300.DataTypes;
 using Plugin_DOPS_300.Core;

@@ -3,7 +3,6 @@ using System.IO.Ports;
 using Plugin_DOPS_300.DataTypes;
 using JalsaLia;
 using JalsaLia.Com;
-using JalsaLia.Common;
 using log4net;
 using JalsaLia.Interfaces;
 using System.Reflection;

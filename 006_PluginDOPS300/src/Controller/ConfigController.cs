@@ -7,7 +7,6 @@ using log4net;
 using Plugin_DOPS_300.Core;
 using Plugin_DOPS_300.Controller;
 using Plugin_DOPS_300.DataTypes;
-using Plugin_DOPS_300.Util;
 using Plugin_DOPS_300.Forms.Components;
 using Plugin_DOPS_300.Forms.Components.CommonUI;
 

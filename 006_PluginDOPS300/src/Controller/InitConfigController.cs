@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RemoteControlInterface.Config;
 using System.IO;
 using System.Windows.Forms;
 using Plugin_DOPS_300.Forms.Components;

@@ -1,6 +1,5 @@
 using System;
 using JalsaLia;
-using CSPluginCommon.Message;
 using Plugin_DOPS_300.DataTypes;
 using System.ComponentModel;
 using Plugin_DOPS_300.Commands;
@@ -9,8 +8,6 @@ using System.Xml.Serialization;
 using JalsaLia.Com;
 using Plugin_DOPS_300.Forms.Components;
 using System.Timers;
-using PluginCtrlBase;
-using ProgressWorker;
 using MLRuntime;
 using MultiLang;
 

@@ -1,7 +1,5 @@
 using MLRuntime;
 using MultiLang;
-using MultiLang.Controls;
-using MultiLang.Forms;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,18 +7,14 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Communication;
 using CS_BaseInterface.Reporting;
-using JalsaLia.Core.Parser;
 using JalsaLia.Interfaces;
 using JalsaLia.PluginInterfaces;
-using JalsaLia.Service;
 using JalsaLia.UserAdmin;
 using log4net;
 using RemoteControlInterface;
 using Plugin_DOPS_300.Core;
 using Plugin_DOPS_300.DataTypes;
-using Plugin_DOPS_300.Forms.General;
 using Plugin_DOPS_300.Forms.Components;
 
 namespace Plugin_DOPS_300.Core

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using JalsaLia.Interfaces;
 using JalsaLia.PluginInterfaces;
-using JalsaLia.UserManagement;
 
 using MultiLang;
 

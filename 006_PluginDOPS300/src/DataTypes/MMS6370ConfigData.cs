@@ -5,7 +5,6 @@ using System.Text;
 using System.ComponentModel;
 using System.Reflection;
 using Plugin_DOPS_300.Forms.Components.Configuration;
-using CS_BaseInterface.Attributes;
 using CS_BaseInterface;
 using System.Xml.Serialization;
 using System.IO;

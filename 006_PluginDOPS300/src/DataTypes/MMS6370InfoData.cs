@@ -1,4 +1,3 @@
-using CSPluginCommon;
 using System;
 using System.Collections.Generic;
 using System.Linq;

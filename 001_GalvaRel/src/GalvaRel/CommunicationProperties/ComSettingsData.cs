@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using JalsaLia.Com;
-using JalsaLia.Collections;
 
 namespace GalvaRel.CommunicationProperties
 {

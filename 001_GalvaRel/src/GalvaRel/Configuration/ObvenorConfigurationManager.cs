@@ -134,6 +134,11 @@ namespace GalvaRel.Configuration
             }
         }
 
+        public void createNewModule(JalsaLia.Com.ComTypes.CommunicationProtocol protocol)
+        {
+            createNewModule(GalvaRel.Properties.Settings.Default.LatestCommunicationVersion);
+        }
+
         #region Thread and Timer methods
 
         private void threadRun()

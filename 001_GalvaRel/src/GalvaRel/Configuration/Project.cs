@@ -7,14 +7,11 @@ using log4net;
 using System.Reflection;
 using System.Xml.Serialization;
 using System.IO;
+using JalsaLia;
 using JalsaLia.Modules;
-using DOPS;
 using RemotingSingletons;
 using JalsaLia.Inventory;
-using CSBase.TypeManager;
-using ModuleRuntime;
 using System.ComponentModel;
-using CSBase.Network;
 
 namespace GalvaRel.Configuration
 {

@@ -14,7 +14,6 @@ using JalsaLia.Com;
 using JalsaLia.Com.ComTypes;
 using JalsaLia.Events;
 using JalsaLia.Interfaces;
-using JalsaLia.M6Types;
 using JalsaLia.Modules;
 using JalsaLia.PluginInterfaces;
 using JalsaLia.UserAdmin;
@@ -182,7 +181,7 @@ namespace GalvaRel.Forms
             pm.UpdateProjectEvent += new EventHandler(pm_UpdateProjectEvent);
 
             // register handler for dialog message events
-            DopsConfigurationManager dopsMan = DopsConfigurationManager.Instance;
+            ObvenorConfigurationManager dopsMan = ObvenorConfigurationManager.Instance;
             dopsMan.NewDialogEvent += new MessageDialogEventHandler(cpc_NewDialogEvent);
             dopsMan.ParentWindow = this;
 
@@ -204,7 +203,7 @@ namespace GalvaRel.Forms
             pm.UpdateProjectEvent -= new EventHandler(pm_UpdateProjectEvent);
 
             // unregister handler for dialog message events
-            DopsConfigurationManager dopsMan = DopsConfigurationManager.Instance;
+            ObvenorConfigurationManager dopsMan = ObvenorConfigurationManager.Instance;
             dopsMan.NewDialogEvent -= new MessageDialogEventHandler(cpc_NewDialogEvent);
 
             MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(ml_UpdateControls);
@@ -842,19 +841,19 @@ namespace GalvaRel.Forms
         /// </summary>
         private void toolStripMenuItemNewModule_Click(object sender, EventArgs e)
         {
-            DopsConfigurationManager dopsMan = DopsConfigurationManager.Instance;
+            ObvenorConfigurationManager dopsMan = ObvenorConfigurationManager.Instance;
             dopsMan.createNewModule(Properties.Settings.Default.LatestCommunicationVersion);
         }
 
         private void toolStripMenuItemNewRS232_Click(object sender, EventArgs e)
         {
-            DopsConfigurationManager dopsMan = DopsConfigurationManager.Instance;
+            ObvenorConfigurationManager dopsMan = ObvenorConfigurationManager.Instance;
             dopsMan.createNewModule(CommunicationProtocol.RS232);
         }
 
         private void toolStripMenuItemNewUSB_Click(object sender, EventArgs e)
         {
-            DopsConfigurationManager dopsMan = DopsConfigurationManager.Instance;
+            ObvenorConfigurationManager dopsMan = ObvenorConfigurationManager.Instance;
             dopsMan.createNewModule(Properties.Settings.Default.LatestCommunicationVersion);
         }
 

@@ -7,25 +7,19 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using GalvaRel.Configuration;
 using GalvaRel.Forms;
-using GalvaRel.Protocol;
 using JalsaLia;
 using JalsaLia.HelpFinder;
 using JalsaLia.Inventory;
 using JalsaLia.M6Port;
 using JalsaLia.Modules;
-using JalsaLia.ZipHelper;
-using JalsaLia.CryptoLibrary;
-using JalsaLia.Custom_Controls;
 using JalsaLia.UserAdmin;
 using GalvaRel.Properties;
 using System.Timers;
 using Microsoft.Win32;
 using System.Drawing.Printing;
-using ComLayer.Interfaces;
 using MultiLang;
 using log4net;
 
-using JalsaLia.Monitor_State;
 using FTD2XX_NET;
 using CSBaseInterface;
 
@@ -34,8 +28,6 @@ using RemoteControlInterface;
 using System.Security.Cryptography.X509Certificates;
 
 using MLRuntime;
-using JalsaLia.Messages;
-using GalvaRel.Converter;
 using GalvaRel.USBHelper;
 using static JalsaLia.M6Port.SerialPortManager;
 using GalvaRel.SplashScreen;
@@ -331,7 +323,7 @@ namespace GalvaRel.Forms
             if(!enableShutDown)
             {
                 new Thread(delegate () {
-                    DopsConfigurationManager manager = DopsConfigurationManager.Instance;
+                    ObvenorConfigurationManager manager = ObvenorConfigurationManager.Instance;
                     manager.stopConfigurationManager();
                     this.userManager.Exit();
                 }).Start();

@@ -8,7 +8,6 @@ using System.Reflection;
 
 using JalsaLia;
 using JalsaLia.Inventory;
-using JalsaLia.Custom_Controls;
 using JalsaLia.Modules;
 using GalvaRel.Forms;
 using JalsaLia.Application;

@@ -10,10 +10,7 @@ using System.Resources;
 using MLRuntime;
 using JalsaLia.Modules;
 using JalsaLia.HelpFinder;
-using JalsaLia.LaunchPad;
-using JalsaLia.Windows;
 using JalsaLia.Inventory;
-using JalsaLia.GUIElements;
 using JalsaLia.Application;
 using JalsaLia.Plugin;
 
@@ -63,7 +60,7 @@ namespace GalvaRel.Forms
         private System.Windows.Forms.TextBox labelSerialNumber;
         private System.Windows.Forms.TextBox labelModuleType;
         private System.Windows.Forms.TextBox labelPosition;
-        private Plugin_DOPS_200.Forms.Components.UserControlHeader userControlHeader;
+        private Plugin_DOPS_300.Forms.Components.UserControlConfigHeader userControlHeader;
         private System.Windows.Forms.Label labelNoMonitor1;
         private System.Windows.Forms.Label labelNoMonitor2;
         #endregion
@@ -349,7 +346,7 @@ namespace GalvaRel.Forms
             this.rackModule2 = new RackModule();
             this.pictureBoxRack = new System.Windows.Forms.PictureBox();
             this.panelHeader = new System.Windows.Forms.Panel();
-            this.userControlHeader = new Plugin_DOPS_200.Forms.Components.UserControlHeader();
+            this.userControlHeader = new Plugin_DOPS_300.Forms.Components.UserControlConfigHeader();
             this.bindingSourceProject = new System.Windows.Forms.BindingSource(this.components);
             this.userControlEditRack1 = new UserControlEditRack();
             this.panel1.SuspendLayout();
@@ -491,9 +488,9 @@ namespace GalvaRel.Forms
             // 
             // userControlHeader
             // 
-            this.userControlHeader._HeaderName = "";
-            this.userControlHeader._ProjectName = "";
-            this.userControlHeader.DataBindings.Add(new System.Windows.Forms.Binding("_ProjectName", this.bindingSourceProject, "ProjectName", true));
+            this.userControlHeader._HeaderText = "";
+            this.userControlHeader._KKSText = "";
+            this.userControlHeader.DataBindings.Add(new System.Windows.Forms.Binding("_HeaderText", this.bindingSourceProject, "ProjectName", true));
             resources.ApplyResources(this.userControlHeader, "userControlHeader");
             this.userControlHeader.Name = "userControlHeader";
             // 

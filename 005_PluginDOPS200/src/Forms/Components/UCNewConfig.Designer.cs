@@ -1,6 +1,6 @@
 using JalsaLia.UserConfig;
 
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     partial class UCNewConfig
     {

@@ -4,13 +4,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using JalsaLia;
 using JalsaLia.HelpFinder;
-using Plugin_DOPS_200.Controller;
+using Plugin_DOPS_300.Controller;
 using JalsaLia.UserConfig;
 using JalsaLia.Interfaces;
 using System.IO;
 using MultiLang;
 
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     public partial class UCNewConfig : UserControl, IHelp
     {

@@ -1,4 +1,4 @@
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     partial class UserControlConfiguration
     {
@@ -21,7 +21,7 @@ namespace Plugin_DOPS_200.Forms.Components
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserControlConfiguration));
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.userControlLazyLoadTab1 = new Plugin_DOPS_200.Forms.Components.CommonUI.UserControlLazyLoadTab();
+            this.userControlLazyLoadTab1 = new Plugin_DOPS_300.Forms.Components.CommonUI.UserControlLazyLoadTab();
             this.userControlConfigStatusInfo = new UserControlConfigError();
             this.flowLayoutPanelFooter = new System.Windows.Forms.FlowLayoutPanel();
             this.panelHeader = new System.Windows.Forms.Panel();
@@ -104,6 +104,6 @@ namespace Plugin_DOPS_200.Forms.Components
         private UserControlConfigHeader ucHeader;
         private UserControlConfigError userControlConfigStatusInfo;
         private System.Windows.Forms.ToolTip toolTipConfiguration;
-        private Plugin_DOPS_200.Forms.Components.CommonUI.UserControlLazyLoadTab userControlLazyLoadTab1;
+        private Plugin_DOPS_300.Forms.Components.CommonUI.UserControlLazyLoadTab userControlLazyLoadTab1;
     }
 }

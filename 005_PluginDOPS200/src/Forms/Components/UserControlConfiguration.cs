@@ -1,17 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using JalsaLia.DialogGrid;
-using Logging;
-using Plugin_DOPS_200.DataTypes;
-using Plugin_DOPS_200.Controller;
+using Plugin_DOPS_300.DataTypes;
+using Plugin_DOPS_300.Controller;
 using JalsaLia.UserAdmin;
-using Plugin_DOPS_200.Exceptions;
-using Plugin_DOPS_200.Forms.Components.CommonUI;
+using Plugin_DOPS_300.Exceptions;
+using Plugin_DOPS_300.Forms.Components.CommonUI;
 
 using MultiLang;
 
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     public partial class UserControlConfiguration : UserControl, IConfigView
     {
@@ -255,6 +253,7 @@ namespace Plugin_DOPS_200.Forms.Components
 
         public MMS6370StatusData StatusData
         {
+            get { return controller?.module.realData.Status; }
             set
             {
             	// Status is not stored, so a page loaded later shows no status until the next

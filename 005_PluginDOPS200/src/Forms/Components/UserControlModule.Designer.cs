@@ -1,4 +1,4 @@
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     partial class UserControlModule
     {
@@ -16,7 +16,7 @@ namespace Plugin_DOPS_200.Forms.Components
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserControlModule));
-            this.userControlLazyLoadTab1 = new Plugin_DOPS_200.Forms.Components.CommonUI.UserControlLazyLoadTab();
+            this.userControlLazyLoadTab1 = new Plugin_DOPS_300.Forms.Components.CommonUI.UserControlLazyLoadTab();
             this.SuspendLayout();
             // 
             // userControlLazyLoadTab1

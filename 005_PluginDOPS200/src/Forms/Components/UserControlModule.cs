@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
-using Plugin_DOPS_200.Core;
+using Plugin_DOPS_300.Core;
 using JalsaLia.UserAdmin;
-using Plugin_DOPS_200.Controller;
-using Plugin_DOPS_200.Forms.Components.CommonUI;
+using Plugin_DOPS_300.Controller;
+using Plugin_DOPS_300.Forms.Components.CommonUI;
 using MLRuntime;
 using MultiLang;
 
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     public partial class UserControlModule : UserControl
     {

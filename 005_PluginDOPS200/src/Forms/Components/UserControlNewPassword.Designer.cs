@@ -1,4 +1,4 @@
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     partial class UserControlNewPassword
     {

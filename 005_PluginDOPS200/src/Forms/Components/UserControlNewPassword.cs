@@ -2,14 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Plugin_DOPS_200.Core;
+using Plugin_DOPS_300.Core;
 
 using System.Threading;
 using System.Reflection;
 using MLRuntime;
 using MultiLang;
 
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     public partial class UserControlNewPassword : UserControl
     {

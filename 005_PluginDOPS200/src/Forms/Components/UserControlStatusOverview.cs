@@ -2,16 +2,16 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 
-using Plugin_DOPS_200.DataTypes;
-using Plugin_DOPS_200.Forms.Components.Configuration;
+using Plugin_DOPS_300.DataTypes;
+using Plugin_DOPS_300.Forms.Components.Configuration;
 using JalsaLia;
 using JalsaLia.Inventory;
 using JalsaLia.UserControlAdditions;
 using MultiLang;
 
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
-    public partial class UserControlStatusOverview : UserControl, ITabPage, HelpFinder.IHelp
+    public partial class UserControlStatusOverview : UserControl, ITabPage, JalsaLia.HelpFinder.IHelp
     {
         private ITabControler tabControler;
         private TripModeDataSet tripModeDs;

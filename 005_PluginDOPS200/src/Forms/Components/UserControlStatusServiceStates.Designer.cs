@@ -1,4 +1,4 @@
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     partial class UserControlStatusServiceStates
     {
@@ -18,38 +18,38 @@ namespace Plugin_DOPS_200.Forms.Components
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserControlStatusServiceStates));
-            this.userControlStatusLed12 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed13 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed14 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed31 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed20 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed19 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed17 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed18 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed3 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed2 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed1 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed25 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed34 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed11 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed7 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed26 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed8 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed27 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed28 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed29 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed30 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed21 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed22 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed23 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed4 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed5 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed6 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed9 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed10 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed15 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed16 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
-            this.userControlStatusLed24 = new Plugin_DOPS_200.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed12 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed13 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed14 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed31 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed20 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed19 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed17 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed18 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed3 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed2 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed1 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed25 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed34 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed11 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed7 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed26 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed8 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed27 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed28 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed29 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed30 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed21 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed22 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed23 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed4 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed5 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed6 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed9 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed10 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed15 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed16 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
+            this.userControlStatusLed24 = new Plugin_DOPS_300.Forms.Components.UserControlStatusLed();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
@@ -67,193 +67,193 @@ namespace Plugin_DOPS_200.Forms.Components
             // userControlStatusLed12
             // 
             resources.ApplyResources(this.userControlStatusLed12, "userControlStatusLed12");
-            this.userControlStatusLed12._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed12._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed12.Name = "userControlStatusLed12";
             // 
             // userControlStatusLed13
             // 
             resources.ApplyResources(this.userControlStatusLed13, "userControlStatusLed13");
-            this.userControlStatusLed13._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed13._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed13.Name = "userControlStatusLed13";
             // 
             // userControlStatusLed14
             // 
             resources.ApplyResources(this.userControlStatusLed14, "userControlStatusLed14");
-            this.userControlStatusLed14._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed14._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed14.Name = "userControlStatusLed14";
             // 
             // userControlStatusLed31
             // 
             resources.ApplyResources(this.userControlStatusLed31, "userControlStatusLed31");
-            this.userControlStatusLed31._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed31._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed31.Name = "userControlStatusLed31";
             // 
             // userControlStatusLed20
             // 
             resources.ApplyResources(this.userControlStatusLed20, "userControlStatusLed20");
-            this.userControlStatusLed20._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed20._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed20.Name = "userControlStatusLed20";
             // 
             // userControlStatusLed19
             // 
             resources.ApplyResources(this.userControlStatusLed19, "userControlStatusLed19");
-            this.userControlStatusLed19._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed19._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed19.Name = "userControlStatusLed19";
             // 
             // userControlStatusLed17
             // 
             resources.ApplyResources(this.userControlStatusLed17, "userControlStatusLed17");
-            this.userControlStatusLed17._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed17._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed17.Name = "userControlStatusLed17";
             // 
             // userControlStatusLed18
             // 
             resources.ApplyResources(this.userControlStatusLed18, "userControlStatusLed18");
-            this.userControlStatusLed18._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed18._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed18.Name = "userControlStatusLed18";
             // 
             // userControlStatusLed3
             // 
             resources.ApplyResources(this.userControlStatusLed3, "userControlStatusLed3");
-            this.userControlStatusLed3._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed3._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed3.Name = "userControlStatusLed3";
             // 
             // userControlStatusLed2
             // 
             resources.ApplyResources(this.userControlStatusLed2, "userControlStatusLed2");
-            this.userControlStatusLed2._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed2._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed2.Name = "userControlStatusLed2";
             // 
             // userControlStatusLed1
             // 
             resources.ApplyResources(this.userControlStatusLed1, "userControlStatusLed1");
-            this.userControlStatusLed1._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed1._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed1.Name = "userControlStatusLed1";
             // 
             // userControlStatusLed25
             // 
             resources.ApplyResources(this.userControlStatusLed25, "userControlStatusLed25");
-            this.userControlStatusLed25._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed25._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed25.Name = "userControlStatusLed25";
             // 
             // userControlStatusLed34
             // 
             resources.ApplyResources(this.userControlStatusLed34, "userControlStatusLed34");
-            this.userControlStatusLed34._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed34._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed34.Name = "userControlStatusLed34";
             // 
             // userControlStatusLed11
             // 
             resources.ApplyResources(this.userControlStatusLed11, "userControlStatusLed11");
-            this.userControlStatusLed11._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed11._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed11.Name = "userControlStatusLed11";
             // 
             // userControlStatusLed7
             // 
             resources.ApplyResources(this.userControlStatusLed7, "userControlStatusLed7");
-            this.userControlStatusLed7._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed7._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed7.Name = "userControlStatusLed7";
             // 
             // userControlStatusLed26
             // 
             resources.ApplyResources(this.userControlStatusLed26, "userControlStatusLed26");
-            this.userControlStatusLed26._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed26._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed26.Name = "userControlStatusLed26";
             // 
             // userControlStatusLed8
             // 
             resources.ApplyResources(this.userControlStatusLed8, "userControlStatusLed8");
-            this.userControlStatusLed8._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed8._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed8.Name = "userControlStatusLed8";
             // 
             // userControlStatusLed27
             // 
             resources.ApplyResources(this.userControlStatusLed27, "userControlStatusLed27");
-            this.userControlStatusLed27._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed27._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed27.Name = "userControlStatusLed27";
             // 
             // userControlStatusLed28
             // 
             resources.ApplyResources(this.userControlStatusLed28, "userControlStatusLed28");
-            this.userControlStatusLed28._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed28._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed28.Name = "userControlStatusLed28";
             // 
             // userControlStatusLed29
             // 
             resources.ApplyResources(this.userControlStatusLed29, "userControlStatusLed29");
-            this.userControlStatusLed29._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed29._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed29.Name = "userControlStatusLed29";
             // 
             // userControlStatusLed30
             // 
             resources.ApplyResources(this.userControlStatusLed30, "userControlStatusLed30");
-            this.userControlStatusLed30._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed30._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed30.Name = "userControlStatusLed30";
             // 
             // userControlStatusLed21
             // 
             resources.ApplyResources(this.userControlStatusLed21, "userControlStatusLed21");
-            this.userControlStatusLed21._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed21._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed21.Name = "userControlStatusLed21";
             // 
             // userControlStatusLed22
             // 
             resources.ApplyResources(this.userControlStatusLed22, "userControlStatusLed22");
-            this.userControlStatusLed22._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed22._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed22.Name = "userControlStatusLed22";
             // 
             // userControlStatusLed23
             // 
             resources.ApplyResources(this.userControlStatusLed23, "userControlStatusLed23");
-            this.userControlStatusLed23._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed23._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed23.Name = "userControlStatusLed23";
             // 
             // userControlStatusLed4
             // 
             resources.ApplyResources(this.userControlStatusLed4, "userControlStatusLed4");
-            this.userControlStatusLed4._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed4._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed4.Name = "userControlStatusLed4";
             // 
             // userControlStatusLed5
             // 
             resources.ApplyResources(this.userControlStatusLed5, "userControlStatusLed5");
-            this.userControlStatusLed5._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed5._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed5.Name = "userControlStatusLed5";
             // 
             // userControlStatusLed6
             // 
             resources.ApplyResources(this.userControlStatusLed6, "userControlStatusLed6");
-            this.userControlStatusLed6._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed6._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed6.Name = "userControlStatusLed6";
             // 
             // userControlStatusLed9
             // 
             resources.ApplyResources(this.userControlStatusLed9, "userControlStatusLed9");
-            this.userControlStatusLed9._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed9._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed9.Name = "userControlStatusLed9";
             // 
             // userControlStatusLed10
             // 
             resources.ApplyResources(this.userControlStatusLed10, "userControlStatusLed10");
-            this.userControlStatusLed10._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed10._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed10.Name = "userControlStatusLed10";
             // 
             // userControlStatusLed15
             // 
             resources.ApplyResources(this.userControlStatusLed15, "userControlStatusLed15");
-            this.userControlStatusLed15._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed15._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed15.Name = "userControlStatusLed15";
             // 
             // userControlStatusLed16
             // 
             resources.ApplyResources(this.userControlStatusLed16, "userControlStatusLed16");
-            this.userControlStatusLed16._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed16._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed16.Name = "userControlStatusLed16";
             // 
             // userControlStatusLed24
             // 
             resources.ApplyResources(this.userControlStatusLed24, "userControlStatusLed24");
-            this.userControlStatusLed24._Value = Plugin_DOPS_200.Forms.Components.Led.GREY;
+            this.userControlStatusLed24._Value = Plugin_DOPS_300.Forms.Components.Led.GREY;
             this.userControlStatusLed24.Name = "userControlStatusLed24";
             // 
             // flowLayoutPanel1

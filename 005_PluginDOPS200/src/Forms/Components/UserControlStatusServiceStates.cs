@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using JalsaLia.HelpFinder;
-using Plugin_DOPS_200.DataTypes;
+using Plugin_DOPS_300.DataTypes;
 using MLRuntime;
 using MultiLang;
 
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     public partial class UserControlStatusServiceStates : UserControl, IHelp
     {

@@ -2,10 +2,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System;
-using Plugin_DOPS_300.SerialProtocol;
 using Plugin_DOPS_300.DataTypes;
 using Plugin_DOPS_300.Controller;
-using Plugin_DOPS_300.CRC;
 
 
 namespace Plugin_DOPS_300.Forms.Components

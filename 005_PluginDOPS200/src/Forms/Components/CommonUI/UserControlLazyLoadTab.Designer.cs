@@ -1,4 +1,4 @@
-namespace Plugin_DOPS_200.Forms.Components.CommonUI
+namespace Plugin_DOPS_300.Forms.Components.CommonUI
 {
     partial class UserControlLazyLoadTab
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MultiLang;
 
-namespace Plugin_DOPS_200.Forms.Components.CommonUI
+namespace Plugin_DOPS_300.Forms.Components.CommonUI
 {
     public partial class UserControlLazyLoadTab : UserControl
     {

@@ -1,7 +1,7 @@
 using MultiLang;
 using JalsaLia.UserControlAdditions;
 
-namespace Plugin_DOPS_200.Forms.Components.Configuration
+namespace Plugin_DOPS_300.Forms.Components.Configuration
 {
     /// <summary>
     /// Value is the function code stored for a digital output; codes 0 to 20 are contiguous and
