@@ -62,7 +62,7 @@ namespace Plugin_DOPS_300
 
 
 
-            public void AddCommand(M6Comands cmd, int iterations, int cmdID = 0,  UInt16 param1 = 0, UInt16 param2 = 0, UInt16 param3 = 0)
+            public void AddCommand(M6Comands cmd, int iterations = 1, int cmdID = 0,  UInt16 param1 = 0, UInt16 param2 = 0, UInt16 param3 = 0)
             {
                 AddCommandDelayed(cmd, iterations, 0, cmdID, param1, param2, param3);
             }

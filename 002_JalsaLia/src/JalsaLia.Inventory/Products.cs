@@ -19,6 +19,7 @@ namespace JalsaLia.Inventory
             switch (type)
             {
                 case M6Modules.Dummy_Modul: return "Blindplatte";
+                case M6Modules.DOPS: return "DOPS";
                 default: return type.ToString();
             }
         }

@@ -28,7 +28,7 @@ namespace Plugin_DOPS_300.Commands
 
         public CmdSetConfig1(JalsaLia.Com.IComModule com, IModuleKey key, int maxTimeInMillis)
         {
-            cmdSetConfig = new CmdGroup5<MMS6370ConfigData, ConfigSaveData>(com, maxTimeInMillis, 130, M6Comands.AnOd2, M6Modules.KenngroesseDatei);
+            cmdSetConfig = new CmdGroup5<MMS6370ConfigData, ConfigSaveData>(com, maxTimeInMillis, 138, M6Comands.AnOd2, M6Modules.KenngroesseDatei);
             cmdSetConfig.ModuleCommand.Addr = (byte)key.Address;
         }
 

@@ -534,5 +534,8 @@ namespace Plugin_DOPS_300.CommandsBase
             }
             return crc;
         }
+
+        // The telegram as the port sends it, for the command groups.
+        protected static string ByteToHex(byte[] comByte) { return CmdBase.ByteToHex(comByte); }
     }
 }

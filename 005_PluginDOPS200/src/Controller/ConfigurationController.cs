@@ -57,7 +57,7 @@ namespace Plugin_DOPS_300.Controller
 			_module.realData.DataChangedEvent += new DataChangedDelegate(Real_DataChangedEvent);
 			_module.configData.DataChangedEvent += new DataChangedDelegate(Config_DataChangedEvent);
 			_module.PropertyChanged += new PropertyChangedEventHandler(_module_PropertyChanged);
-			MLRuntime.MLRuntime.LanguageChanged += new MLRuntime.MLRuntime.LanguageChangedDelegate(MLRuntime_LanguageChanged);
+			global::MLRuntime.MLRuntime.LanguageChanged += new global::MLRuntime.MLRuntime.LanguageChangedDelegate(MLRuntime_LanguageChanged);
 		}
 
 		/// <summary>

@@ -41,7 +41,7 @@ namespace Plugin_DOPS_300.Core
         /// <summary>
         /// Timeout for any available answer in ms
         /// </summary>
-        public const int CMD_TIMEOUT = 5000;
+        public readonly int CMD_TIMEOUT = 5000;
 
         /// <summary>
         /// Short timeout for any available answer in ms

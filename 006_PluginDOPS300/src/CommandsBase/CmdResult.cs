@@ -20,6 +20,15 @@ namespace Plugin_DOPS_300.CommandsBase
         CMD_ERROR_CRC = 4,
         [Description("CMD_ERROR_TIME_OUT")]
         CMD_ERROR_TIME_OUT = 5,
+
+        // Names under which the command classes set the same results
+        OK = CMD_OK,
+        cmd_ok = CMD_OK,
+        Success = CMD_OK,
+        COM_NOT_INIT = CMD_ERROR_INTERFACE,
+        DOPS_ERROR = CMD_ERROR_DEVICE,
+        CRC_ERROR = CMD_ERROR_CRC,
+        TIMEOUT = CMD_ERROR_TIME_OUT,
         #endregion
     }
 

@@ -36,7 +36,7 @@ namespace Plugin_DOPS_300.Core
 
         public ModulePassword password;
 
-        Commands commands;
+        internal Commands commands;
 
         public Commands Commands
         {

@@ -55,7 +55,7 @@ namespace GalvaRel.Configuration
         /// </summary>
         public IEnumerable<string> AvailablePlugins
         {
-            get { return exports.Select(e => e.Metadata.Type + " " + e.Metadata.Version); }
+            get { return exports.Select(e => JalsaLia.Inventory.ProductList.GetModuleName(e.Metadata.Type) + " " + e.Metadata.Version); }
         }
 
         public IPluginContainer Container

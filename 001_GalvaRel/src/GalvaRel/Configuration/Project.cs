@@ -427,7 +427,7 @@ namespace GalvaRel.Configuration
 
         private void createProjectModule(string sn, long fwVersion, M6Modules modType, int fitting, int addr, string serializeFileName = "")
         {
-            ModuleKey key = ModuleManager.CreateNewModule(sn, modType, fwVersion, addr);
+            ModuleKey key = ModuleManager.Instance.getExistingKey(new ModuleKey(sn, modType, fwVersion, addr)) ?? ModuleManager.CreateNewModule(sn, modType, fwVersion, addr);
 
             key.RackFitting = fitting;
             key.SerializeFileName = serializeFileName;

@@ -143,9 +143,6 @@ namespace GalvaRel.Forms
             this.projektUmbenenenToolStripMenuItem.Text = ml.ml_string(227, "Projekt umbenennen");
             this.controler = RackControler.Instance;
             this.controler.AddView(this);
-            // This runs after toolStripMenuItemDeleteMonitor_Click, which InitializeComponent
-            // attached first.
-            this.toolStripMenuItemDeleteMonitor.Click += new EventHandler(this.toolStripMenuItemKonfigure_Click);
             this.Load += new EventHandler(this.MainView_Load);
             this.Disposed += new EventHandler(this.MainView_Disposed);
             this.userManagerControl1.ExitUserControl += new EventHandler(userManager_ExitUserControl);

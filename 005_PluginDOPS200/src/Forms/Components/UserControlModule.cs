@@ -19,6 +19,7 @@ namespace Plugin_DOPS_300.Forms.Components
 
         private UserControlConfiguration ucConfig;
         private ConfigurationController ctrlConfig;
+        public ConfigurationController CtrlConfig { get { return ctrlConfig; } }
 
         private UCNewConfig ucInitConfig;
         private InitConfigController ctrlInitConfig;

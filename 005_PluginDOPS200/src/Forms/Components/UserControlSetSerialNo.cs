@@ -1,11 +1,11 @@
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     using JalsaLia.Interfaces;
     using MLRuntime;
     using MultiLang;
-    using Plugin_DOPS_200;
-    using Plugin_DOPS_200.DataTypes;
-    using Plugin_DOPS_200.Core;
+    using Plugin_DOPS_300;
+    using Plugin_DOPS_300.DataTypes;
+    using Plugin_DOPS_300.Core;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -111,7 +111,7 @@ namespace Plugin_DOPS_200.Forms.Components
             this.Disposed += new System.EventHandler(this.UserControlSetSerialNo_Disposed);
             // LanguageChanged is static and keeps a reference to this control until the Disposed
             // handler removes it.
-            MLRuntime.MLRuntime.LanguageChanged += new MLRuntime.MLRuntime.LanguageChangedDelegate(ml_UpdateControls);
+            global::MLRuntime.MLRuntime.LanguageChanged += new global::MLRuntime.MLRuntime.LanguageChangedDelegate(ml_UpdateControls);
        }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Plugin_DOPS_200.Forms.Components
 
         public void UserControlSetSerialNo_Disposed(object sender, EventArgs e)
         {
-            MLRuntime.MLRuntime.LanguageChanged -= ml_UpdateControls;
+            global::MLRuntime.MLRuntime.LanguageChanged -= ml_UpdateControls;
         }
 
         protected virtual void ml_UpdateControls()

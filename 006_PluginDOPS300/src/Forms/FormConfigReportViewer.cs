@@ -1,0 +1,36 @@
+using System.Linq;
+using System.Drawing;
+using System.Windows.Forms;
+using CS_BaseInterface.Reporting;
+using Microsoft.Reporting.WinForms;
+using MultiLang;
+using Plugin_DOPS_300.Core;
+
+namespace Plugin_DOPS_300.Forms
+{
+    /// <summary>
+    /// Print view of a module's configuration: the report rows of GetConfigReportData in a report
+    /// viewer, headed by the monitor's serial number and name.
+    /// </summary>
+    public class FormConfigReportViewer : Form
+    {
+        private readonly ReportViewer reportViewer = new ReportViewer();
+
+        public FormConfigReportViewer(Module module)
+        {
+            reportViewer.Dock = DockStyle.Fill;
+            Controls.Add(reportViewer);
+            ClientSize = new Size(800, 600);
+            ShowInTaskbar = false;
+            Text = ml.ml_string(952, "Konfiguration drucken") + " - " + module.Key.SerialNo;
+
+            reportViewer.LocalReport.SetParameters(new[]
+            {
+                new ReportParameter(ml.ml_string(953, "Seriennummer"), module.Key.SerialNo),
+                new ReportParameter(ml.ml_string(954, "Name"), module.Key.Name ?? ""),
+            });
+            reportViewer.LocalReport.DataSources.Add(new ReportDataSource("ConfigReportItem", (module.GetConfigReportData() ?? new ConfigReportItem[0]).ToList()));
+            Load += (s, e) => reportViewer.RefreshReport();
+        }
+    }
+}

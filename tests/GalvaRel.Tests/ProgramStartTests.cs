@@ -1,0 +1,104 @@
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CSBaseInterface;
+using GalvaRel.Configuration;
+using GalvaRel.Forms;
+using JalsaLia;
+using JalsaLia.UserAdmin;
+using JalsaLia.UserAdmin.ConfigData;
+using Xunit;
+
+namespace GalvaRel.Tests
+{
+    /// <summary>
+    /// The program's main window, started as Program.Main starts it, shared by the tests of its menus.
+    /// </summary>
+    public class ProgramFixture
+    {
+        public readonly ProjectForm Form;
+        public readonly MainView View;
+
+        public ProgramFixture()
+        {
+            UserData.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "userdata.xml");
+            UserManager.Instance.UserData = new UserData();
+            ParameterParser.AliasDic.Clear();
+            ParameterParser.Parse(new string[0]);
+            ObvenorConfigurationManager.Instance.startConfigurationManager();
+            Form = new ProjectForm(false);
+            Ui.WithDialogs(() => { Form.Show(); Ui.Pump(1500); }, dialog =>
+            {
+                if (!(dialog is FtdiDriverNotFoundDialog)) return false;
+                Ui.Field<CheckBox>(dialog, "dontShowAgainCB").Checked = true;
+                return Ui.Click(dialog, "Ok");
+            });
+            View = Form.Controls.OfType<MainView>().Single();
+        }
+
+        public void ClickMenu(string item)
+        {
+            Ui.Field<ToolStripItem>(View, item).PerformClick();
+            Ui.Pump();
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture> { }
+
+    [Collection("Program")]
+    public class ProgramStartTests
+    {
+        private readonly ProgramFixture program;
+
+        public ProgramStartTests(ProgramFixture program)
+        {
+            this.program = program;
+        }
+
+        [Fact]
+        public void MainWindowShowsTheEmptyProjectsRackAndLogsInView()
+        {
+            Assert.True(program.View.Visible);
+            Assert.Contains(Ui.All(program.View), c => c is RackView);
+            Assert.Equal("View", UserManager.Instance.GetCurrentUser().LoginName);
+            Assert.Contains(Ui.Dialogs, d => d.StartsWith("USB Driver Not Found"));
+            Assert.True((bool)typeof(ProjectForm).Assembly.GetType("GalvaRel.Properties.Settings")
+                .GetProperty("Default").GetValue(null).GetType().GetProperty("DontShowFtdiDialog").GetValue(
+                    typeof(ProjectForm).Assembly.GetType("GalvaRel.Properties.Settings").GetProperty("Default").GetValue(null)));
+        }
+
+        [Fact]
+        public void LanguageMenuSetsTheCultureAndTellsTheForms()
+        {
+            int broadcasts = 0;
+            MLRuntime.MLRuntime.LanguageChangedDelegate count = () => broadcasts++;
+            MLRuntime.MLRuntime.LanguageChanged += count;
+            program.ClickMenu("englishToolStripMenuItem");
+            Assert.Equal("en", Thread.CurrentThread.CurrentUICulture.Name);
+            program.ClickMenu("germanToolStripMenuItem");
+            Assert.Equal("de-DE", Thread.CurrentThread.CurrentUICulture.Name);
+            MLRuntime.MLRuntime.LanguageChanged -= count;
+            Assert.Equal(2, broadcasts);
+        }
+
+        [Fact]
+        public void HelpAndAboutMenusOpenTheirDialogs()
+        {
+            Ui.WithDialogs(() => program.ClickMenu("hilfeToolStripMenuItem"), d => false);
+            Assert.Contains(Ui.Dialogs, d => d.Contains("GA_ZENLELIX_6300_3_SIS_DE.chm"));
+            Ui.WithDialogs(() => program.ClickMenu("infoÜberToolStripMenuItem"), d => false);
+            Assert.Contains(Ui.Dialogs, d => d.StartsWith("Info über") && d.Contains("DOPS 4"));
+        }
+
+        [Fact]
+        public void CtrlAltMTogglesMaintenanceMode()
+        {
+            bool before = DeveloperMode.Instance.IsMaintenanceModeActive;
+            Ui.Call(program.Form, "ProjectForm_KeyDown", program.Form, new KeyEventArgs(Keys.M | Keys.Control | Keys.Alt));
+            Assert.NotEqual(before, DeveloperMode.Instance.IsMaintenanceModeActive);
+        }
+    }
+}
