@@ -28,13 +28,13 @@ namespace DopsDevice
     }
 
     /// <summary>
-    /// One command the device answers. The code is the value of the M6Comands name the plug-in's
-    /// command class sends.
+    /// One command the device answers. Name is the M6Comands name the plug-in's command class
+    /// sends; the code on the line is that name's value.
     /// </summary>
     public class Command
     {
-        public M6Comands Name;
-        public byte Code { get { return (byte)Name; } }
+        public string Name;
+        public byte Code { get { return (byte)(M6Comands)Enum.Parse(typeof(M6Comands), Name); } }
         public Group Group;
 
         /// <summary>

@@ -2,6 +2,7 @@
 // This file: the 140-byte configuration block (layout of the plug-in's MMS6370ConfigData), its
 // default, the checks the device makes before it stores one, and the stage-1 echo.
 using System;
+using JalsaLia;
 
 namespace DopsDevice
 {
@@ -32,7 +33,7 @@ namespace DopsDevice
         /// </summary>
         public static int Current(int n) { return n == 0 ? Current1 : Current2; }
 
-        public const byte ModuleTypeDops = 0x16;
+        public const byte ModuleTypeDops = (byte)M6Modules.DOPS;
 
         /// <summary>
         /// A configuration that passes the device's checks and the plug-in's CheckValidity: speed

@@ -27,6 +27,7 @@ namespace GalvaRel.Tests
             UserManager.Instance.UserData = new UserData();
             ParameterParser.AliasDic.Clear();
             ParameterParser.Parse(new string[0]);
+            DontShowFtdiDialog = false;
             ObvenorConfigurationManager.Instance.startConfigurationManager();
             Form = new ProjectForm(false);
             Ui.WithDialogs(() => { Form.Show(); Ui.Pump(1500); }, dialog =>
@@ -36,6 +37,20 @@ namespace GalvaRel.Tests
                 return Ui.Click(dialog, "Ok");
             });
             View = Form.Controls.OfType<MainView>().Single();
+        }
+
+        /// <summary>
+        /// The saved user setting of the "USB driver not found" dialog.
+        /// </summary>
+        public static bool DontShowFtdiDialog
+        {
+            get { return (bool)Settings.GetType().GetProperty("DontShowFtdiDialog").GetValue(Settings); }
+            set { Settings.GetType().GetProperty("DontShowFtdiDialog").SetValue(Settings, value); }
+        }
+
+        private static object Settings
+        {
+            get { return typeof(ProjectForm).Assembly.GetType("GalvaRel.Properties.Settings").GetProperty("Default").GetValue(null); }
         }
 
         public void ClickMenu(string item)
@@ -65,9 +80,7 @@ namespace GalvaRel.Tests
             Assert.Contains(Ui.All(program.View), c => c is RackView);
             Assert.Equal("View", UserManager.Instance.GetCurrentUser().LoginName);
             Assert.Contains(Ui.Dialogs, d => d.StartsWith("USB Driver Not Found"));
-            Assert.True((bool)typeof(ProjectForm).Assembly.GetType("GalvaRel.Properties.Settings")
-                .GetProperty("Default").GetValue(null).GetType().GetProperty("DontShowFtdiDialog").GetValue(
-                    typeof(ProjectForm).Assembly.GetType("GalvaRel.Properties.Settings").GetProperty("Default").GetValue(null)));
+            Assert.True(ProgramFixture.DontShowFtdiDialog);
         }
 
         [Fact]

@@ -5,11 +5,11 @@ namespace JalsaLia.Interfaces
     /// </summary>
     public enum ModuleState
     {
-        Initializing = 0,
-        DETECTING = Initializing,
-        NotConnected = 1,
+        NotConnected = 0,
         Offline = NotConnected,
         STATE_OFFLINE = NotConnected,
+        Initializing = 1,
+        DETECTING = Initializing,
         Connected = 2,
         Online = Connected,
         ONLINE = Connected,

@@ -8,6 +8,11 @@ namespace JalsaLia
     {
         M6_UNDEF = 0,
         Dummy_Modul = 1,
+
+        /// <summary>
+        /// A slot of the rack without a monitor.
+        /// </summary>
+        ANY = Dummy_Modul,
         Module_CPU = 2,
         Module_DP = 3,
         Module_IODP2 = 4,
@@ -44,7 +49,6 @@ namespace JalsaLia
         _BROADCAST = 0xFF,
         dc = _BROADCAST,
         ALL = _BROADCAST,
-        ANY = _BROADCAST,
         NO_MODULE = M6_UNDEF,
         GEN_Nothing = M6_UNDEF,
         None = M6_UNDEF,

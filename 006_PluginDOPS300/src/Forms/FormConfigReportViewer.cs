@@ -10,7 +10,7 @@ namespace Plugin_DOPS_300.Forms
 {
     /// <summary>
     /// Print view of a module's configuration: the report rows of GetConfigReportData in a report
-    /// viewer, headed by the monitor's serial number and name.
+    /// viewer (report definition ConfigReport.rdlc), headed by the monitor's serial number and name.
     /// </summary>
     public class FormConfigReportViewer : Form
     {
@@ -24,10 +24,11 @@ namespace Plugin_DOPS_300.Forms
             ShowInTaskbar = false;
             Text = ml.ml_string(952, "Konfiguration drucken") + " - " + module.Key.SerialNo;
 
+            reportViewer.LocalReport.ReportEmbeddedResource = "Plugin_DOPS_300.Forms.ConfigReport.rdlc";
             reportViewer.LocalReport.SetParameters(new[]
             {
-                new ReportParameter(ml.ml_string(953, "Seriennummer"), module.Key.SerialNo),
-                new ReportParameter(ml.ml_string(954, "Name"), module.Key.Name ?? ""),
+                new ReportParameter("SerialNo", module.Key.SerialNo),
+                new ReportParameter("MonitorName", module.Key.Name ?? ""),
             });
             reportViewer.LocalReport.DataSources.Add(new ReportDataSource("ConfigReportItem", (module.GetConfigReportData() ?? new ConfigReportItem[0]).ToList()));
             Load += (s, e) => reportViewer.RefreshReport();
