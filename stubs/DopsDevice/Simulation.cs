@@ -45,7 +45,7 @@ namespace DopsDevice
             start = powerOn = DateTime.Now;
             baseSpeed = shaft = options.Speed;
             baseTemp = temp = options.Temperature;
-            maxTemp = (short)(temp * 10);
+            maxTemp = (short)Math.Round(temp * 10);
             if (serial.Length == 0) AddEvent(0x00, 0x03, "serial number missing");
         }
 
@@ -116,7 +116,7 @@ namespace DopsDevice
             for (int n = 0; n < 6; n++) UpdateOutput(n);
 
             peak = Math.Max(peak, (uint)(Math.Abs(speed) * 1000));
-            maxTemp = Math.Max(maxTemp, (short)(temp * 10));
+            maxTemp = Math.Max(maxTemp, (short)Math.Round(temp * 10));
             if (proofStart != null && ProofPhase == 0)
             {
                 proofStart = null;
@@ -334,7 +334,7 @@ namespace DopsDevice
 
         private void ResetMaxTemperature()
         {
-            maxTemp = (short)(temp * 10);
+            maxTemp = (short)Math.Round(temp * 10);
             Log("maximum temperature reset");
         }
 

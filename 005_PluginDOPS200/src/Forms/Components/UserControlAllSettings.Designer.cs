@@ -1,4 +1,4 @@
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     partial class UserControlAllSettings
     {
@@ -18,7 +18,7 @@ namespace Plugin_DOPS_200.Forms.Components
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserControlAllSettings));
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.userControlInfoPanel1 = new UserControlInfoPanel();
-            this.configurationConfirmHeader1 = new Plugin_DOPS_200.Forms.Components.Configuration.ConfigurationConfirmHeader();
+            this.configurationConfirmHeader1 = new Plugin_DOPS_300.Forms.Components.Configuration.ConfigurationConfirmHeader();
             this.userControlBaseSettings1 = new UserControlBaseSettings();
             this.userControlSensorInputs1 = new UserControlSensorInputs();
             this.userControlAnalogOutput1 = new UserControlAnalogOutput();
@@ -131,6 +131,6 @@ namespace Plugin_DOPS_200.Forms.Components
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button buttonDenieConfiguration;
         private System.Windows.Forms.Button buttonConfirmAccepted;
-        private Plugin_DOPS_200.Forms.Components.Configuration.ConfigurationConfirmHeader configurationConfirmHeader1;
+        private Plugin_DOPS_300.Forms.Components.Configuration.ConfigurationConfirmHeader configurationConfirmHeader1;
     }
 }

@@ -1,15 +1,14 @@
 using System;
 using System.Windows.Forms;
-using Plugin_DOPS_200.Controller;
+using Plugin_DOPS_300.Controller;
 
-using JalsaLia.UICommon.Enums;
-using Plugin_DOPS_200.DataTypes;
-using Plugin_DOPS_200.Forms.Components.CommonUI;
+using Plugin_DOPS_300.DataTypes;
+using Plugin_DOPS_300.Forms.Components.CommonUI;
 using MLRuntime;
 using MultiLang;
 
 
-namespace Plugin_DOPS_200.Forms.Components
+namespace Plugin_DOPS_300.Forms.Components
 {
     public partial class UserControlAllSettings : UserControl, IConfigView
     {

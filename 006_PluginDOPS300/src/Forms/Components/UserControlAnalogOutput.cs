@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using MultiLang;
 using Plugin_DOPS_300.Forms.Components.Configuration;
 
@@ -10,6 +11,20 @@ namespace Plugin_DOPS_300.Forms.Components
     public class UserControlAnalogOutput : UserControlConfigPage
     {
         private int _outputIndex;
+        private readonly Label labelGroup = new Label { Dock = DockStyle.Top, AutoSize = true };
+
+        /// <summary>
+        /// A title above the page, where several pages stand together.
+        /// </summary>
+        public string GroupText
+        {
+            get { return labelGroup.Text; }
+            set
+            {
+                labelGroup.Text = value;
+                if (labelGroup.Parent == null) Controls.Add(labelGroup);
+            }
+        }
 
         public int _OutputIndex
         {
