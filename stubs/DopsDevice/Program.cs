@@ -97,6 +97,7 @@ Console (type a line and Enter): speed N | overspeed | stop | reverse | sensor |
             console.Start();
 
             Link link = new Link(line, module, o);
+            int exit = 0;
             try
             {
                 link.Run();
@@ -105,9 +106,10 @@ Console (type a line and Enter): speed N | overspeed | stop | reverse | sensor |
             catch (Exception ex)
             {
                 Log("line error: " + ex.Message);
+                exit = 1;
             }
             line.Dispose();
-            return 0;
+            return exit;
         }
 
         private static string Value(string[] args, ref int i)

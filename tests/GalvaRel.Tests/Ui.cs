@@ -45,15 +45,22 @@ namespace GalvaRel.Tests
         public static void WithDialogs(Action action, Func<Form, bool> answer)
         {
             var known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var answered = new Dictionary<Form, DateTime>();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    DateTime when;
+                    if (answered.TryGetValue(form, out when) && form.Visible && DateTime.Now - when > TimeSpan.FromSeconds(3))
+                        form.Close();
                     if (known.Contains(form) || !form.Visible || !form.Modal) continue;
                     known.Add(form);
+                    answered[form] = DateTime.Now;
                     Dialogs.Add(form.Text + ": " + Text(form));
-                    if (!answer(form)) form.Close();
+                    // Answered from a posted message, not inside the tick: a dialog the answer
+                    // opens in turn is then seen by the next tick.
+                    form.BeginInvoke((Action)(() => { if (!answer(form)) form.Close(); }));
                 }
             };
             timer.Start();

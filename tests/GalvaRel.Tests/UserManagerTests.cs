@@ -46,9 +46,9 @@ namespace GalvaRel.Tests
         [Fact]
         public void RightsUnderTheirOtherNamesReachTheRightTheyStandFor()
         {
-            manager.CreateNewUser("Admin", "secret1");
-            manager.UserData.getUser("Admin").Rights = (long)(USER_RIGHTS.ADM_EDIT_USER | USER_RIGHTS.SET_DEVICE_PWD_CHANGE);
-            manager.LoginUser("Admin", "secret1");
+            manager.CreateNewUser("Keeper", "secret1");
+            manager.UserData.getUser("Keeper").Rights = (long)(USER_RIGHTS.ADM_EDIT_USER | USER_RIGHTS.SET_DEVICE_PWD_CHANGE);
+            manager.LoginUser("Keeper", "secret1");
             var key = new JalsaLia.Modules.ModuleKey();
             Assert.True(manager.HasUserTheRightTo(USER_RIGHTS.UserAdmin));
             Assert.True(manager.SetDeviceKeyWord(key, "dev-pwd"));

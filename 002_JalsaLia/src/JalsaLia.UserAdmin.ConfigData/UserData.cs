@@ -8,7 +8,8 @@ namespace JalsaLia.UserAdmin.ConfigData
 {
     /// <summary>
     /// The users, saved as XML in the program's data folder. A first start gets the user "View"
-    /// with an empty password and the right to view.
+    /// with an empty password and the right to view, and the user "Admin" (password "Admin1") with
+    /// every right, who sets up the other users.
     /// </summary>
     public class UserData : IUserData
     {
@@ -21,7 +22,13 @@ namespace JalsaLia.UserAdmin.ConfigData
         {
             if (!File.Exists(FileName))
             {
-                Users = new List<User> { new User { LoginName = "View", Rights = (long)(USER_RIGHTS.VIEW | USER_RIGHTS.CONF_VIEW) } };
+                const long fixedUser = (long)USER_RIGHTS.FLAG_USER_IS_NOT_CHANGABLE;
+                long allRights = Enum.GetValues(typeof(USER_RIGHTS)).Cast<long>().Where(r => r != (long)USER_RIGHTS.FLAG_CHANGE_PWD_NEXT_TIME).Aggregate((a, b) => a | b);
+                Users = new List<User>
+                {
+                    new User { LoginName = "View", Rights = (long)(USER_RIGHTS.VIEW | USER_RIGHTS.CONF_VIEW) | fixedUser },
+                    new User { LoginName = "Admin", Password = "Admin1", Rights = allRights },
+                };
                 return;
             }
             using (FileStream stream = File.OpenRead(FileName))
