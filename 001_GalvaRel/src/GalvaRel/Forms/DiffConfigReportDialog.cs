@@ -24,7 +24,7 @@ namespace GalvaRel.Forms
             InitializeComponent();
 
             listView1.Items.Clear();
-            foreach (var module in Configuration.ModuleManager.Instance.NewFoundModulesList)
+            foreach (var module in Configuration.ModuleManager.Instance.NewFoundModulesList ?? Enumerable.Empty<IModuleKey>())
             {
                 var item = new ListViewItem(module.Name);
                 // The tag holds the IModule that later code casts back from the item.
@@ -59,10 +59,10 @@ namespace GalvaRel.Forms
             var i = 0;
             foreach (ListViewItem item in listView1.Items.Cast<ListViewItem>())
             {
-                var modConf = ((IModule)item.Tag).GetConfigReportData();
+                var modConf = ((IModule)item.Tag)?.GetConfigReportData();
                 // Preselects at most three modules that carry config data, so a report can be
                 // shown as soon as the dialog loads.
-                if (modConf != null && i < 3)
+                if (modConf != null && modConf.Any() && i < 3)
                 {
                     item.Checked = true;
                     i++;

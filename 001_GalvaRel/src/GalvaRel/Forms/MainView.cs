@@ -110,6 +110,8 @@ namespace GalvaRel.Forms
                     }
                     this._currProject = value;
                     this.projectBindingSource.DataSource = this._currProject;
+                    // Mono drops the designer's DataMember, given with a Type as data source; set it again.
+                    this.projectBindingSource.DataMember = "ModuleDictonary";
                     // ResetBindings(false) refreshes the values only, because the shape of the
                     // bound data has not changed.
                     this.projectBindingSource.ResetBindings(false);

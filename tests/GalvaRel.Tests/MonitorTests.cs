@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using GalvaRel.Configuration;
+using GalvaRel.Forms;
+using JalsaLia;
+using JalsaLia.Modules;
+using Microsoft.Reporting.WinForms;
+using RemoteControlInterface;
+using Xunit;
+
+namespace GalvaRel.Tests
+{
+    /// <summary>
+    /// Offline DOPS monitors made with Projekt > Neu > Monitor, their panels and menu, and the
+    /// configuration difference report over them.
+    /// </summary>
+    [Collection("Program")]
+    public class MonitorTests
+    {
+        private readonly ProgramFixture program;
+
+        public MonitorTests(ProgramFixture program)
+        {
+            this.program = program;
+        }
+
+        private ModuleKey NewMonitor()
+        {
+            List<ModuleKey> before = ProjectManager.Instance.CurrentProject.ModuleDictonary.ToList();
+            program.ClickMenu("toolStripMenuItemNewModule");
+            return ProjectManager.Instance.CurrentProject.ModuleDictonary.Except(before).Single(k => k.ModuleType == M6Modules.DOPS);
+        }
+
+        [Fact]
+        public void NewMonitorGetsItsTreeNodeRackTilePanelsAndMenu()
+        {
+            ModuleKey key = NewMonitor();
+            Assert.NotNull(key.Module);
+            TreeView tree = Ui.Field<TreeView>(program.View, "rackTreeView");
+            TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == key);
+            Assert.Contains(Ui.All(program.View), c => c is RackModule && ((RackModule)c).ModuleKey == key);
+
+            tree.SelectedNode = node.Nodes[0];
+            Ui.Pump(1500);
+            Control panel = Ui.Field<SplitContainer>(program.View, "splitContainer1").Panel2.Controls.Cast<Control>().Single(c => c.Visible);
+            Assert.Contains(key.ToString(), panel.Name);
+            MenuStrip menu = Ui.Field<MenuStrip>(program.View, "menuStrip1");
+            Assert.Contains(menu.Items.Cast<ToolStripItem>(), i => i.Name == "Monitor" && i.Visible && ((ToolStripMenuItem)i).DropDownItems.Count > 3);
+            tree.SelectedNode = node.Nodes[1];
+            Ui.Pump(1500);
+            Assert.True(panel.Visible);
+        }
+
+        [Fact]
+        public void DiffReportListsTheValuesWhereTwoMonitorsDiffer()
+        {
+            ModuleKey first = NewMonitor(), second = NewMonitor();
+            ((IRemoteControlable)first.Module).LoadDefaultConfiguration(1);
+            ((IRemoteControlable)second.Module).LoadDefaultConfiguration(2);
+            program.ClickMenu("konfigurationUnterschiedeToolStripMenuItem");
+            Form dialog = Application.OpenForms.OfType<DiffConfigReportDialog>().Single();
+            try
+            {
+                ListView list = Ui.Field<ListView>(dialog, "listView1");
+                Button next = Ui.Field<Button>(dialog, "nextBtn");
+                foreach (ListViewItem item in list.Items) item.Checked = false;
+                Ui.Pump();
+                list.Items.Cast<ListViewItem>().First(i => i.Text == first.Name).Checked = true;
+                Ui.Pump();
+                Assert.False(next.Enabled);
+                list.Items.Cast<ListViewItem>().First(i => i.Text == second.Name).Checked = true;
+                Ui.Pump();
+                Assert.True(next.Enabled);
+                next.PerformClick();
+                Ui.Pump(1000);
+
+                DataGridView rows = Ui.All(Ui.Field<ReportViewer>(dialog, "reportViewer1")).OfType<DataGridView>().First();
+                List<DataGridViewRow> differing = rows.Rows.Cast<DataGridViewRow>().Where(r => (int)r.Cells["Diff"].Value == -1).ToList();
+                Assert.Contains(differing, r => ((string)r.Cells["Name"].Value).StartsWith("Backplane"));
+                Assert.Contains(differing, r => (string)r.Cells["Value"].Value == first.SerialNo && (string)r.Cells["Value2"].Value == second.SerialNo);
+                Assert.Equal(2, differing.Count);
+                Assert.All(rows.Rows.Cast<DataGridViewRow>().Except(differing),
+                    r => Assert.Equal(r.Cells["Value"].Value + "", r.Cells["Value2"].Value + "", ignoreCase: true));
+            }
+            finally
+            {
+                dialog.Close();
+            }
+        }
+    }
+}
