@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Threading;
 using RemotingSingletons;
 
 namespace Configuration_Software.Remoting
@@ -11,7 +12,8 @@ namespace Configuration_Software.Remoting
     /// <summary>
     /// The remote console of "-Remote": a .NET Remoting singleton on a TCP channel on this
     /// machine (port from the app setting RemoteConsolePort) that runs "!Name:p1,p2;" commands
-    /// through the console interpreter.
+    /// through the console interpreter. Calls come in on the channel's threads; each command runs
+    /// on the thread that started the console, the UI thread, since commands change the UI.
     /// </summary>
     public class RemoteConsoleImpl
     {
@@ -35,7 +37,20 @@ namespace Configuration_Software.Remoting
             IDictionary properties = new Hashtable { { "port", port }, { "bindTo", "127.0.0.1" }, { "name", ObjectUri } };
             channel = new TcpChannel(properties, null, null);
             ChannelServices.RegisterChannel(channel, false);
-            console = new RemoteConsole(interpreter.ExecCmd);
+            SynchronizationContext ui = SynchronizationContext.Current;
+            console = new RemoteConsole(command =>
+            {
+                if (ui == null) return interpreter.ExecCmd(command);
+                object result = null;
+                Exception error = null;
+                ui.Send(_ =>
+                {
+                    try { result = interpreter.ExecCmd(command); }
+                    catch (Exception ex) { error = ex; }
+                }, null);
+                if (error != null) throw error;
+                return result;
+            });
             RemotingServices.Marshal(console, ObjectUri);
         }
 

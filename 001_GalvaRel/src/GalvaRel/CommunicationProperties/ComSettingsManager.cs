@@ -1,11 +1,15 @@
 using System;
 using System.Linq;
+using GalvaRel.Configuration;
+using JalsaLia;
 using JalsaLia.Com;
+using JalsaLia.Modules;
 
 namespace GalvaRel.CommunicationProperties
 {
     /// <summary>
-    /// Holds the COM settings (comsettings.xml) and hands their enabled ports to the port checker.
+    /// Holds the COM settings (comsettings.xml) and hands their enabled ports to the port checker;
+    /// a module the checker finds becomes a new found module bound to its port.
     /// </summary>
     public class ComSettingsManager
     {
@@ -23,6 +27,7 @@ namespace GalvaRel.CommunicationProperties
                         if (instance == null)
                         {
                             instance = new ComSettingsManager();
+                            ComPortsChecker.getInstance.ModuleFound += moduleFound;
                             instance.Data.load();
                             instance.EnableComPortChecker();
                         }
@@ -31,6 +36,14 @@ namespace GalvaRel.CommunicationProperties
         }
 
         public ComSettingsData Data { get; } = new ComSettingsData();
+
+        private static void moduleFound(IComModule port, string serialNumber, M6Modules type, long fwVersion, int address)
+        {
+            ModuleKey key = ModuleManager.CreateNewFoundModule(serialNumber, type, fwVersion, address);
+            if (key == null) return;
+            key.Module.Port = port;
+            port.wf_InUseWithSerialNumber = key;
+        }
 
         public void EnableComPortChecker()
         {

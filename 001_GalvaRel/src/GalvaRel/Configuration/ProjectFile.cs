@@ -174,7 +174,7 @@ namespace GalvaRel.Configuration
 
             foreach (ModuleKey key in currProject.ModuleDictonary)
             {
-                if (key.Module != null)
+                if (key.Module != null && key.ModuleType != JalsaLia.M6Modules.Dummy_Modul)
                 {
                     // create unique filename with temp project path
                     int i = 1;

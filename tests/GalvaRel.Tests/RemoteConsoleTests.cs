@@ -1,0 +1,54 @@
+using System;
+using System.Threading.Tasks;
+using Configuration_Software.Remoting;
+using RemotingSingletons;
+using Xunit;
+
+namespace GalvaRel.Tests
+{
+    /// <summary>
+    /// The remote console of "-Remote", called as a client on this machine calls it.
+    /// </summary>
+    [Collection("Program")]
+    public class RemoteConsoleTests : IDisposable
+    {
+        private readonly RemoteConsoleImpl remote = new RemoteConsoleImpl();
+        private readonly RemoteConsole client;
+
+        public RemoteConsoleTests(ProgramFixture program)
+        {
+            remote.Start();
+            client = (RemoteConsole)Activator.GetObject(typeof(RemoteConsole), "tcp://127.0.0.1:8701/" + RemoteConsoleImpl.ObjectUri);
+        }
+
+        public void Dispose()
+        {
+            remote.Stop();
+        }
+
+        /// <summary>
+        /// Sends one command from another thread while this one, the UI thread, runs it.
+        /// </summary>
+        public string Send(string command)
+        {
+            Task<string> call = Task.Run(() => client.Execute(command));
+            while (!call.Wait(20)) Ui.Pump(20);
+            return call.Result;
+        }
+
+        [Fact]
+        public void ListsItsCommandsAndEchoes()
+        {
+            Assert.Equal("ListAllCmds,Echo,DisconnectAll,ListDevices,Connect,ReceiveAndSaveConfig,OpenAndSendConfig,ResetConfig,GetValue", Send("!ListAllCmds;"));
+            Assert.Equal("hello", Send("!Echo: hello ;"));
+        }
+
+        [Fact]
+        public void UnknownCommandSerialNumberOrParameterCountGiveTheirError()
+        {
+            Assert.Equal("Error: Function unknown", Send("!Restart;"));
+            Assert.Equal("Error: Serial number not found", Send("!Connect:99999999;"));
+            Assert.Equal("Error: wrong amount of parameters", Send("!GetValue:99999999;"));
+        }
+    }
+}
