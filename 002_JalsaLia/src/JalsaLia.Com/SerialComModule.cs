@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Runtime.InteropServices;
 using JalsaLia.Interfaces;
 
 namespace JalsaLia.Com
@@ -11,6 +13,8 @@ namespace JalsaLia.Com
     /// <summary>
     /// A serial port (System.IO.Ports) as IComModule. Telegrams come as hex text and go out as raw
     /// bytes; received bytes are kept until a ReadData call takes as many as it asks for.
+    /// A pseudo-terminal, which Mono's SerialPort cannot open (it has no modem lines), is opened
+    /// as a plain non-blocking file instead; its line settings are those of whoever made it.
     /// </summary>
     public class SerialComModule : IComModule, INotifyPropertyChanged
     {
@@ -18,6 +22,17 @@ namespace JalsaLia.Com
         private readonly List<byte> received = new List<byte>();
         private IComSettings settings;
         private IComModuleUser user;
+        private int fd = -1;
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int open(string path, int flags);
+        [DllImport("libc", SetLastError = true)]
+        private static extern int read(int fd, byte[] buffer, IntPtr count);
+        [DllImport("libc", SetLastError = true)]
+        private static extern int write(int fd, byte[] buffer, IntPtr count);
+        [DllImport("libc")]
+        private static extern int close(int fd);
+        private const int O_RDWR = 2, O_NOCTTY = 0x100, O_NONBLOCK = 0x800;
 
         public SerialComModule(IComSettings settings)
         {
@@ -54,17 +69,25 @@ namespace JalsaLia.Com
             this.user = user;
             try
             {
-                if (!port.IsOpen)
+                if (!IsOpen())
                 {
                     port.PortName = PortName;
                     port.BaudRate = settings.BaudRate;
                     port.DataBits = 8;
                     port.StopBits = StopBits.One;
                     port.Handshake = Handshake.None;
-                    port.Open();
+                    try
+                    {
+                        port.Open();
+                    }
+                    catch (IOException)
+                    {
+                        fd = open(PortName, O_RDWR | O_NOCTTY | O_NONBLOCK);
+                        if (fd < 0) throw;
+                    }
                     lock (received) received.Clear();
                 }
-                return port.IsOpen;
+                return IsOpen();
             }
             catch (Exception ex)
             {
@@ -76,11 +99,13 @@ namespace JalsaLia.Com
         public void ClosePort()
         {
             if (port.IsOpen) port.Close();
+            if (fd >= 0) close(fd);
+            fd = -1;
         }
 
         public bool IsOpen()
         {
-            return port.IsOpen;
+            return port.IsOpen || fd >= 0;
         }
 
         public void CleanReceiveBuffer()
@@ -89,6 +114,7 @@ namespace JalsaLia.Com
             {
                 received.Clear();
                 if (port.IsOpen) port.DiscardInBuffer();
+                if (fd >= 0) while (read(fd, new byte[256], (IntPtr)256) > 0) { }
             }
         }
 
@@ -101,7 +127,12 @@ namespace JalsaLia.Com
                 .Select(h => byte.Parse(h, NumberStyles.HexNumber)).ToArray();
             try
             {
-                port.Write(data, 0, data.Length);
+                if (fd >= 0)
+                {
+                    if (write(fd, data, (IntPtr)data.Length) != data.Length) throw new IOException(PortName + ": write failed");
+                }
+                else
+                    port.Write(data, 0, data.Length);
                 user?.dataSend(true);
             }
             catch (Exception)
@@ -119,8 +150,14 @@ namespace JalsaLia.Com
                 if (available > 0)
                 {
                     byte[] buffer = new byte[available];
-                    int read = port.Read(buffer, 0, available);
-                    received.AddRange(buffer.Take(read));
+                    int count2 = port.Read(buffer, 0, available);
+                    received.AddRange(buffer.Take(count2));
+                }
+                if (fd >= 0)
+                {
+                    byte[] buffer = new byte[512];
+                    int count2;
+                    while ((count2 = read(fd, buffer, (IntPtr)buffer.Length)) > 0) received.AddRange(buffer.Take(count2));
                 }
                 if (received.Count < count) return null;
                 byte[] data = received.Take(count).ToArray();
