@@ -1,23 +1,24 @@
 namespace JalsaLia.Interfaces
 {
     /// <summary>
-    /// Connection state of a module; the names of host and plug-ins for the same state share its value.
+    /// Connection state of a module. Host and plug-ins name the same state differently; those
+    /// names share its value (a module that answers is READY, which the views show as Online).
     /// </summary>
     public enum ModuleState
     {
         NotConnected = 0,
         Offline = NotConnected,
         STATE_OFFLINE = NotConnected,
+        DETECTING = NotConnected,
         Initializing = 1,
-        DETECTING = Initializing,
         Connected = 2,
+        READY = Connected,
         Online = Connected,
         ONLINE = Connected,
         STATE_ONLINE = Connected,
-        READY = 3,
-        Alarm = 4,
+        Alarm = 3,
         STATE_ERROR = Alarm,
-        NoData = 5,
+        NoData = 4,
         STATE_TIMEOUT = NoData,
     }
 

@@ -19,6 +19,16 @@ namespace GalvaRel.Configuration
 
         public event EventHandler Changed;
 
+        private RackControler()
+        {
+            // A selection from another project, or of a monitor deleted meanwhile, is dropped.
+            ProjectManager.Instance.UpdateProjectEvent += (s, e) =>
+            {
+                if (project != CurrentProject || !CurrentProject.isKeyInProject(SelKey)) SelKey = null;
+                OnChanged();
+            };
+        }
+
         public bool EditEnable
         {
             get { return editEnable; }
@@ -29,7 +39,7 @@ namespace GalvaRel.Configuration
 
         private Project CurrentProject
         {
-            get { return project ?? ProjectManager.Instance.CurrentProject; }
+            get { return ProjectManager.Instance.CurrentProject; }
         }
 
         private bool IsMonitor
@@ -68,6 +78,8 @@ namespace GalvaRel.Configuration
 
         public void HandleSelection(Project project, ModuleKey selKey)
         {
+            // Deselecting the other keys reports them too; only the selected key counts.
+            if (!selKey.Selected) return;
             this.project = project;
             SelKey = selKey;
             project.selectOneModule(selKey);

@@ -25,7 +25,12 @@ namespace GalvaRel.Forms
             panel.Controls.AddRange(new Control[] { checkBoxEdit, numericSlot, buttonLeft, buttonRight, buttonDelete, labelInfo });
             Controls.Add(panel);
             Height = 34;
-            checkBoxEdit.CheckedChanged += (s, e) => controler.EditEnable = checkBoxEdit.Checked;
+            checkBoxEdit.CheckedChanged += (s, e) =>
+            {
+                controler.EditEnable = checkBoxEdit.Checked;
+                // The slot shown in the box is selected at once, as if it had just been picked.
+                if (checkBoxEdit.Checked) controler.Selection = (int)numericSlot.Value;
+            };
             numericSlot.ValueChanged += (s, e) => controler.Selection = (int)numericSlot.Value;
             buttonLeft.Click += (s, e) => controler.MoveLeft();
             buttonRight.Click += (s, e) => controler.MoveRight();
@@ -40,6 +45,8 @@ namespace GalvaRel.Forms
         private void controler_Changed(object sender, EventArgs e)
         {
             numericSlot.Enabled = controler.EditEnable;
+            // The box follows the selected monitor as it moves.
+            if (controler.SelKey != null) numericSlot.Value = controler.Selection;
             buttonLeft.Enabled = controler.MoveLeftEnable;
             buttonRight.Enabled = controler.MoveRightEnable;
             buttonDelete.Enabled = controler.DeleteEnable;
