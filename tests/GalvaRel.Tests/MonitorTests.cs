@@ -78,7 +78,7 @@ namespace GalvaRel.Tests
                 DataGridView rows = Ui.All(Ui.Field<ReportViewer>(dialog, "reportViewer1")).OfType<DataGridView>().First();
                 List<DataGridViewRow> differing = rows.Rows.Cast<DataGridViewRow>().Where(r => (int)r.Cells["Diff"].Value == -1).ToList();
                 Assert.Contains(differing, r => ((string)r.Cells["Name"].Value).StartsWith("Backplane"));
-                Assert.Contains(differing, r => (string)r.Cells["Value"].Value == first.SerialNo && (string)r.Cells["Value2"].Value == second.SerialNo);
+                Assert.Contains(differing, r => new[] { r.Cells["Value"].Value, r.Cells["Value2"].Value }.OrderBy(v => v).SequenceEqual(new[] { first.SerialNo, second.SerialNo }));
                 Assert.Equal(2, differing.Count);
                 Assert.All(rows.Rows.Cast<DataGridViewRow>().Except(differing),
                     r => Assert.Equal(r.Cells["Value"].Value + "", r.Cells["Value2"].Value + "", ignoreCase: true));

@@ -417,11 +417,9 @@ namespace GalvaRel.Configuration
                         module.WorkFlow = JalsaLia.Interfaces.WorkFlowState.Module_DlgShown;
                     }
 
-                    if (isBehaviourWithoutRack())
-                    {
-                        parentWindow.UpdateMainViewForKey(key);
-                        break;
-                    }
+                    // The main view shows the module, as it does for a reconnected one; it decides
+                    // by the project behaviour whether to.
+                    parentWindow.UpdateMainViewForKey(key);
 
                     break;
                 #endregion

@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GalvaRel.CommunicationProperties;
+using GalvaRel.Configuration;
+using GalvaRel.Forms;
+using JalsaLia.Com;
+using JalsaLia.Modules;
+using RemoteControlInterface;
+using Xunit;
+
+namespace GalvaRel.Tests
+{
+    /// <summary>
+    /// One monitor on the device stand-in, found through a port added in Einstellungen > Verbindung.
+    /// </summary>
+    public sealed class OnlineMonitorFixture : IDisposable
+    {
+        public Device Device;
+        public ModuleKey Key;
+
+        public void Ensure(ProgramFixture program)
+        {
+            if (Key != null) return;
+            Device = new Device();
+            ComSettingsManager.Instance.Data.ComList = new System.Collections.Generic.List<ComSettings>();
+            program.ClickMenu("connectionToolStripMenuItem");
+            UserControlComSetPort panel = Ui.All(program.View).OfType<UserControlComSetPort>().Single(p => p.Visible);
+            Ui.Field<ComboBox>(panel, "comboBoxPort").Text = Device.HostPort;
+            Ui.Field<Button>(panel, "buttonAdd").PerformClick();
+            ComSettings settings = Ui.Field<System.ComponentModel.BindingList<ComSettings>>(panel, "list").Single(s => s.Name == Device.HostPort);
+            settings.AddressMin = 1;
+            settings.AddressMax = 1;
+            Ui.WithDialogs(() =>
+            {
+                Ui.Field<Button>(panel, "buttonSave").PerformClick();
+                Key = Wait(() => ProjectManager.Instance.CurrentProject.ModuleDictonary.FirstOrDefault(k => k.SerialNo == Device.Serial && k.Online), 60);
+            }, dialog => dialog.Text == "Neuer Monitor gefunden!" && (Ui.Click(dialog, "Yes") || Ui.Click(dialog, "Ja")));
+        }
+
+        public static T Wait<T>(Func<T> until, int seconds) where T : class
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            T result;
+            while ((result = until()) == null && DateTime.Now < end) Ui.Pump(200);
+            return result;
+        }
+
+        public void Dispose()
+        {
+            if (Device == null) return;
+            ComSettingsManager.Instance.Data.deleteComSettings(Device.HostPort);
+            ComSettingsManager.Instance.Data.save();
+            Device.Dispose();
+        }
+    }
+
+    [Collection("Program")]
+    public class CommunicationTests : IClassFixture<OnlineMonitorFixture>
+    {
+        private readonly ProgramFixture program;
+        private readonly OnlineMonitorFixture monitor;
+
+        public CommunicationTests(ProgramFixture program, OnlineMonitorFixture monitor)
+        {
+            this.program = program;
+            this.monitor = monitor;
+            monitor.Ensure(program);
+        }
+
+        private void Select(int child)
+        {
+            TreeView tree = Ui.Field<TreeView>(program.View, "rackTreeView");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == monitor.Key).Nodes[child];
+            Ui.Pump(1000);
+        }
+
+        [Fact]
+        public void PortAddedInThePanelFindsTheModuleWhichIsAskedForAndShownOnline()
+        {
+            Assert.NotNull(monitor.Key);
+            Assert.Contains(monitor.Device.HostPort, File.ReadAllText(Path.Combine(
+                Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EXAMPLE_VENDOR_DATA", "comsettings.xml")));
+            Assert.True(ComPortsChecker.getInstance.EnableCheck);
+            Assert.Equal(monitor.Device.HostPort, monitor.Key.ComPortName);
+            Assert.Contains(Ui.Field<TreeView>(program.View, "rackTreeView").Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text.Contains(monitor.Device.Serial));
+            Assert.Contains(Ui.All(program.View), c => c is RackModule && ((RackModule)c).ModuleKey == monitor.Key);
+        }
+
+        [Fact]
+        public void DisconnectAndConnectFromTheToolbarAndTheMonitorMenu()
+        {
+            Select(0);
+            Ui.Field<ToolStripButton>(program.View, "toolStripButtonMonitorDisconnect").PerformClick();
+            Assert.NotNull(OnlineMonitorFixture.Wait(() => monitor.Key.Online ? null : "", 10));
+            MenuStrip menu = Ui.Field<MenuStrip>(program.View, "menuStrip1");
+            ToolStripMenuItem monitorMenu = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Monitor");
+            ToolStripItem connect = monitorMenu.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Verbinden");
+            Assert.True(connect.Enabled);
+            connect.PerformClick();
+            Assert.NotNull(OnlineMonitorFixture.Wait(() => monitor.Key.Online ? "" : null, 15));
+        }
+
+        private static int Speed(IRemoteControlable module)
+        {
+            return int.Parse(module.GetValue("StatusData.Drehzahl")) / 1000;
+        }
+
+        [Fact]
+        public void StatusViewPollsTheDeviceAndFollowsItsSpeed()
+        {
+            Select(0);
+            IRemoteControlable module = (IRemoteControlable)monitor.Key.Module;
+            monitor.Device.Console("speed 1234");
+            Assert.True(OnlineMonitorFixture.Wait(() => Math.Abs(Speed(module) - 1234) < 60 ? "" : null, 15) != null, "speed " + Speed(module));
+            monitor.Device.Console("speed 3000");
+            Assert.True(OnlineMonitorFixture.Wait(() => Math.Abs(Speed(module) - 3000) < 150 ? "" : null, 15) != null, "speed " + Speed(module));
+        }
+    }
+}
