@@ -13,14 +13,26 @@ using Xunit;
 namespace GalvaRel.Tests
 {
     /// <summary>
-    /// One monitor on the device stand-in, found through a port added in Einstellungen > Verbindung.
+    /// One monitor on the device stand-in, found through a port added in Einstellungen > Verbindung;
+    /// one for all tests of the program, stopped when the tests end.
     /// </summary>
     public sealed class OnlineMonitorFixture : IDisposable
     {
         public Device Device;
         public ModuleKey Key;
 
-        public void Ensure(ProgramFixture program)
+        /// <summary>
+        /// The one of the program's tests; the program fixture stops it at their end.
+        /// </summary>
+        public static readonly OnlineMonitorFixture Shared = new OnlineMonitorFixture();
+
+        public static OnlineMonitorFixture Get(ProgramFixture program)
+        {
+            Shared.Ensure(program);
+            return Shared;
+        }
+
+        private void Ensure(ProgramFixture program)
         {
             if (Key != null) return;
             Device = new Device();
@@ -39,6 +51,16 @@ namespace GalvaRel.Tests
             }, dialog => dialog.Text == "Neuer Monitor gefunden!" && (Ui.Click(dialog, "Yes") || Ui.Click(dialog, "Ja")));
         }
 
+        /// <summary>
+        /// Selects the monitor's "Status" (0) or "Konfiguration" (1) node in the project tree.
+        /// </summary>
+        public void Show(ProgramFixture program, int child)
+        {
+            TreeView tree = Ui.Field<TreeView>(program.View, "rackTreeView");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == Key).Nodes[child];
+            Ui.Pump(1000);
+        }
+
         public static T Wait<T>(Func<T> until, int seconds) where T : class
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
@@ -50,6 +72,7 @@ namespace GalvaRel.Tests
         public void Dispose()
         {
             if (Device == null) return;
+            Key = null;
             ComSettingsManager.Instance.Data.deleteComSettings(Device.HostPort);
             ComSettingsManager.Instance.Data.save();
             Device.Dispose();
@@ -57,23 +80,15 @@ namespace GalvaRel.Tests
     }
 
     [Collection("Program")]
-    public class CommunicationTests : IClassFixture<OnlineMonitorFixture>
+    public class CommunicationTests
     {
         private readonly ProgramFixture program;
         private readonly OnlineMonitorFixture monitor;
 
-        public CommunicationTests(ProgramFixture program, OnlineMonitorFixture monitor)
+        public CommunicationTests(ProgramFixture program)
         {
             this.program = program;
-            this.monitor = monitor;
-            monitor.Ensure(program);
-        }
-
-        private void Select(int child)
-        {
-            TreeView tree = Ui.Field<TreeView>(program.View, "rackTreeView");
-            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == monitor.Key).Nodes[child];
-            Ui.Pump(1000);
+            monitor = OnlineMonitorFixture.Get(program);
         }
 
         [Fact]
@@ -91,7 +106,7 @@ namespace GalvaRel.Tests
         [Fact]
         public void DisconnectAndConnectFromTheToolbarAndTheMonitorMenu()
         {
-            Select(0);
+            monitor.Show(program, 0);
             Ui.Field<ToolStripButton>(program.View, "toolStripButtonMonitorDisconnect").PerformClick();
             Assert.NotNull(OnlineMonitorFixture.Wait(() => monitor.Key.Online ? null : "", 10));
             MenuStrip menu = Ui.Field<MenuStrip>(program.View, "menuStrip1");
@@ -110,7 +125,7 @@ namespace GalvaRel.Tests
         [Fact]
         public void StatusViewPollsTheDeviceAndFollowsItsSpeed()
         {
-            Select(0);
+            monitor.Show(program, 0);
             IRemoteControlable module = (IRemoteControlable)monitor.Key.Module;
             monitor.Device.Console("speed 1234");
             Assert.True(OnlineMonitorFixture.Wait(() => Math.Abs(Speed(module) - 1234) < 60 ? "" : null, 15) != null, "speed " + Speed(module));

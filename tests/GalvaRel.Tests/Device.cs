@@ -32,14 +32,21 @@ namespace GalvaRel.Tests
             device.StandardInput.Flush();
         }
 
+        /// <summary>
+        /// Its output is read and dropped, so it holds no pipe of the test run open.
+        /// </summary>
         private static Process Start(string file, string args)
         {
-            return Process.Start(new ProcessStartInfo(file, args)
+            Process process = Process.Start(new ProcessStartInfo(file, args)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
-                RedirectStandardOutput = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
             });
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            return process;
         }
 
         public void Dispose()

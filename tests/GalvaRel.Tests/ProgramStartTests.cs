@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -16,7 +17,7 @@ namespace GalvaRel.Tests
     /// <summary>
     /// The program's main window, started as Program.Main starts it, shared by the tests of its menus.
     /// </summary>
-    public class ProgramFixture
+    public class ProgramFixture : IDisposable
     {
         public readonly ProjectForm Form;
         public readonly MainView View;
@@ -51,6 +52,11 @@ namespace GalvaRel.Tests
         private static object Settings
         {
             get { return typeof(ProjectForm).Assembly.GetType("GalvaRel.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
+
+        public void Dispose()
+        {
+            OnlineMonitorFixture.Shared.Dispose();
         }
 
         public void ClickMenu(string item)
