@@ -15,7 +15,8 @@ namespace GalvaRel.Tests
     /// <summary>
     /// Projekt > Neu, Öffnen, Speichern, Speichern unter, and the tree's Projekt umbenennen, Rack
     /// hinzufügen and Monitor löschen, with the rack editor under the rack, in the started program.
-    /// Each test starts and ends with a new empty project.
+    /// Each test works on a new empty project of its own; the project shown before, with its
+    /// monitors (an online one too) still running, comes back at the end.
     /// </summary>
     [Collection("Program")]
     public class ProjectTests : IDisposable
@@ -23,13 +24,14 @@ namespace GalvaRel.Tests
         private readonly ProgramFixture program;
         private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly UserControlEditRack editor;
+        private readonly Project previous = Current;
 
         public ProjectTests(ProgramFixture program)
         {
             this.program = program;
             Directory.CreateDirectory(folder);
             editor = Ui.All(program.View).OfType<UserControlEditRack>().Single();
-            Run(() => program.ClickMenu("projektToolStripMenuItem1"));
+            Show(new Project());
         }
 
         public void Dispose()
@@ -39,7 +41,18 @@ namespace GalvaRel.Tests
                 Ui.Field<CheckBox>(editor, "checkBoxEdit").Checked = false;
                 program.ClickMenu("projektToolStripMenuItem1");
             });
+            Show(previous);
             Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// Makes the project current without closing the one before, so that its monitors stay.
+        /// </summary>
+        private static void Show(Project project)
+        {
+            typeof(ProjectManager).GetProperty("CurrentProject").SetValue(ProjectManager.Instance, project);
+            Ui.Call(ProjectManager.Instance, "OnUpdateProject");
+            Ui.Pump();
         }
 
         private static Project Current
@@ -223,6 +236,24 @@ namespace GalvaRel.Tests
             Assert.Equal(M6Modules.Dummy_Modul, Current.ModuleDictonary.Single(k => k.RackFitting == 1).ModuleType);
             Assert.Equal(6, Current.ModuleDictonary.Count);
             Assert.Contains(Ui.All(program.View), c => c is RackView && c.Visible);
+        }
+
+        [Fact]
+        public void ClosingAChangedProjectKeepsItWhenItsSaveIsCancelled()
+        {
+            Project project = Current;
+            project.ProjectName = "Anlage";
+            ModuleKey monitor = NewMonitor();
+            monitor.Changed = true;
+            Assert.True(project.ProjectChanged);
+
+            int before = Ui.Dialogs.Count;
+            Ui.WithDialogs(() => program.ClickMenu("projektToolStripMenuItem1"), form => Ui.Click(form, "Yes") || Ui.Click(form, "Cancel"));
+
+            Assert.Contains("Anlage wurde geändert", Ui.Dialogs[before]);
+            Assert.StartsWith("Save As", Ui.Dialogs[before + 1]);
+            Assert.Same(project, Current);
+            Assert.Equal(new[] { monitor }, Monitors);
         }
 
         [Fact]

@@ -14,9 +14,11 @@ namespace GalvaRel.Tests
     {
         private readonly RemoteConsoleImpl remote = new RemoteConsoleImpl();
         private readonly RemoteConsole client;
+        private readonly ProgramFixture program;
 
         public RemoteConsoleTests(ProgramFixture program)
         {
+            this.program = program;
             remote.Start();
             client = (RemoteConsole)Activator.GetObject(typeof(RemoteConsole), "tcp://127.0.0.1:8701/" + RemoteConsoleImpl.ObjectUri);
         }
@@ -41,6 +43,33 @@ namespace GalvaRel.Tests
         {
             Assert.Equal("ListAllCmds,Echo,DisconnectAll,ListDevices,Connect,ReceiveAndSaveConfig,OpenAndSendConfig,ResetConfig,GetValue", Send("!ListAllCmds;"));
             Assert.Equal("hello", Send("!Echo: hello ;"));
+        }
+
+        [Fact]
+        public void ListsConnectsAndDisconnectsTheMonitorOnline()
+        {
+            OnlineMonitorFixture monitor = OnlineMonitorFixture.Get(program);
+            string serial = monitor.Key.SerialNo;
+            Assert.Contains(serial, Send("!ListDevices;"));
+            Assert.Equal("OK", Send("!DisconnectAll;"));
+            Assert.NotNull(OnlineMonitorFixture.Wait(() => monitor.Key.Online ? null : "", 10));
+            Assert.Equal("OK", Send("!Connect:" + serial + ";"));
+            Assert.NotNull(OnlineMonitorFixture.Wait(() => monitor.Key.Online ? "" : null, 15));
+            Assert.True(int.Parse(Send("!GetValue:" + serial + ",StatusData.Drehzahl;")) > 0);
+        }
+
+        [Fact]
+        public void ReceivesSavesSendsAndResetsTheConfiguration()
+        {
+            OnlineMonitorFixture monitor = OnlineMonitorFixture.Get(program);
+            string serial = monitor.Key.SerialNo;
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".mcfg");
+            Assert.Equal("OK", Send("!ReceiveAndSaveConfig:" + serial + "," + file + ";"));
+            Assert.True(System.IO.File.Exists(file));
+            Assert.Contains("Backplane", Send("!ResetConfig:" + serial + ",12;"));
+            Assert.Equal("OK", Send("!ResetConfig:" + serial + ",14;"));
+            Assert.Equal("OK", Send("!OpenAndSendConfig:" + serial + "," + file + ";"));
+            Assert.NotNull(OnlineMonitorFixture.Wait(() => Send("!GetValue:" + serial + ",ConfigData.BackplaneCode;") == "14" ? "" : null, 15));
         }
 
         [Fact]

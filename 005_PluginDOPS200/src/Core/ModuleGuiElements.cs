@@ -49,14 +49,15 @@ namespace Plugin_DOPS_300.Core
         private ToolStripMenuItem moduleServiceReportCreateMenuItem = new ToolStripMenuItem(ml.ml_string(635, "Erstellen"));
 
         /// <summary>
-        /// The handlers and the timer are set up here, before any panel or menu exists. The user
-        /// and port handlers are attached later, in UserControlStatus.
+        /// The handlers and the timer are set up here, before any panel or menu exists. The port
+        /// handlers are attached later, in UserControlStatus.
         /// </summary>
         public ModuleGuiElements(Module mod)
         {
             module = mod;
             appendEventHandler();
             createTimer();
+            module.UserAuthend.UserChanged += new EventHandler(UserAuthend_UserChanged);
         }
 
         void Settings_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -229,8 +230,7 @@ namespace Plugin_DOPS_300.Core
                 {
                     lock (syncRoot)
                     {
-                        // Creating the status panel also wires the user and port handlers, so the
-                        // menu states depend on this getter having been called once.
+                        // Creating the status panel also wires the port handlers.
                         if (userControlStatus == null)
                         {
                             userControlStatus = new UserControlFrontPanelSmall(module);
@@ -238,10 +238,8 @@ namespace Plugin_DOPS_300.Core
                             // whatever references it sets up on the module and the panel.
                             StatusViewController statusController = new StatusViewController(this.module, userControlStatus);
                             userControlStatus.Name = ml.ml_string(588, "UserControlModule-") + this.module.Key.ToString();
-                            // The user-change handler is attached only when the panel is first
-                            // created. It is then called once so that all entries start with the
-                            // right enabled state.
-                            module.UserAuthend.UserChanged += new EventHandler(UserAuthend_UserChanged);
+                            // The user-change handler is called once so that all entries start
+                            // with the right enabled state.
                             UserAuthend_UserChanged(this, new EventArgs());
                             // A module without a port gets no port or settings handlers, and its
                             // connect and disconnect entries keep the states set by

@@ -274,6 +274,7 @@ namespace Plugin_DOPS_300.Core
 
                         case M6Comands.M6_RST_MAX_RPM:
                             Cmd_ResetMaxRMP(command.CmdID);
+                            Cmd_ResetMaxTemp(command.CmdID);
                             break;
 
                         case M6Comands.M6_GET_EVENT_LOG:

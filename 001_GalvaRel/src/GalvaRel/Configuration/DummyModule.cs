@@ -187,7 +187,6 @@ namespace GalvaRel.Configuration
 
         public void Disconnect()
         {
-            throw new NotImplementedException();
         }
 
         /// <summary>

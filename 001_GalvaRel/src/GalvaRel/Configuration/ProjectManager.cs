@@ -103,7 +103,8 @@ namespace GalvaRel.Configuration
                 string.Format(ml.ml_string(309, "Das Projekt {0} wurde geändert. Soll es gespeichert werden?"), CurrentProject.ProjectName),
                 ml.ml_string(308, "Projekt"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             if (result == DialogResult.Yes) SaveProject();
-            return result;
+            // A save whose file dialog was cancelled keeps the project, as Cancel does.
+            return result == DialogResult.Yes && CurrentProject.ProjectChanged ? DialogResult.Cancel : result;
         }
 
         /// <summary>

@@ -47,6 +47,14 @@ namespace Plugin_DOPS_300.Forms.Components
 
             InitializeComponent();
 
+            flowLayoutPanelFooter.AutoSize = true;
+            foreach (var (name, text, click) in new (string, string, EventHandler)[] { ("buttonSendConfig", ml.ml_string(169, "Senden"), buttonSendConfig_Click), ("buttonLoadConfig", ml.ml_string(170, "Empfangen"), buttonLoadConfig_Click), ("buttonCancelConfig", ml.ml_string(185, "Abbrechen"), buttonCancelConfig_Click) })
+            {
+                Button button = new Button { Name = name, Text = text, AutoSize = true };
+                button.Click += click;
+                flowLayoutPanelFooter.Controls.Add(button);
+            }
+
             // These names are the keys matched in TabControlLoaded and SetCaption, so all three
             // places must agree. The two analog outputs share one type and differ only by name.
             userControlLazyLoadTab1.AddTabCtrl(typeof(UserControlInfoPanel), "UserControlInfoPanel", ml.ml_string(2, "Informationen"));

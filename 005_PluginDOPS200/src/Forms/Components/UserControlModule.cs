@@ -19,7 +19,17 @@ namespace Plugin_DOPS_300.Forms.Components
 
         private UserControlConfiguration ucConfig;
         private ConfigurationController ctrlConfig;
-        public ConfigurationController CtrlConfig { get { return ctrlConfig; } }
+        /// <summary>
+        /// Loads the configuration view first, as finishEditing does, if it was never shown.
+        /// </summary>
+        public ConfigurationController CtrlConfig
+        {
+            get
+            {
+                if (ctrlConfig == null) showView(ModuleView.MV_CONFIG);
+                return ctrlConfig;
+            }
+        }
 
         private UCNewConfig ucInitConfig;
         private InitConfigController ctrlInitConfig;
@@ -75,7 +85,7 @@ namespace Plugin_DOPS_300.Forms.Components
         {
             if (ctrlConfig == null)
             {
-                userControlLazyLoadTab1.ForceLoadTab("UserControlConfiguration");
+                showView(ModuleView.MV_CONFIG);
             }
             ctrlConfig.ConfigurationChanged();
         }
