@@ -79,7 +79,8 @@ namespace Plugin_DOPS_300.Forms.Components
 
         /// <summary>
         /// ctrlConfig is only assigned in configMultiView_ControlLoaded, when the configuration
-        /// view is created; the force load comes before the call for that reason.
+        /// view is created; showing the view (which loads it with the module's data) comes before
+        /// the call for that reason.
         /// </summary>
         public void finishEditing()
         {
