@@ -113,6 +113,25 @@ namespace GalvaRel.Tests
         }
 
         [Fact]
+        public void ClosingAChangedProjectAsksToSaveAndCancelKeepsTheWindow()
+        {
+            Project project = ProjectManager.Instance.CurrentProject;
+            string name = project.ProjectName;
+            project.ProjectName = "Closing";
+            JalsaLia.Modules.ModuleKey key = project.ModuleDictonary.First();
+            key.Changed = true;
+            var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Ui.Dialogs.Clear();
+            Ui.WithDialogs(() => Ui.Call(program.Form, "ProjectForm_FormClosing", program.Form, closing), d => Ui.Click(d, "Cancel") || Ui.Click(d, "Abbrechen"));
+            key.Changed = false;
+            typeof(Project).GetField("_projectChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(project, false);
+            project.ProjectName = name;
+            Assert.True(closing.Cancel);
+            Assert.Contains(Ui.Dialogs, d => d.Contains("Closing wurde geändert"));
+            Assert.True(program.Form.Visible);
+        }
+
+        [Fact]
         public void CtrlAltMTogglesMaintenanceMode()
         {
             bool before = DeveloperMode.Instance.IsMaintenanceModeActive;
