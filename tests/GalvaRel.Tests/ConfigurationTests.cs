@@ -1,98 +1,531 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Configuration_Software.Remoting;
 using GalvaRel.Configuration;
+using JalsaLia;
+using JalsaLia.Interfaces;
+using JalsaLia.Modules;
 using JalsaLia.UserAdmin;
+using Microsoft.Reporting.WinForms;
 using Plugin_DOPS_300.Core;
+using Plugin_DOPS_300.DataTypes;
 using Plugin_DOPS_300.Forms;
 using Plugin_DOPS_300.Forms.Components;
+using Plugin_DOPS_300.Forms.Components.Configuration;
+using RemoteControlInterface;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace GalvaRel.Tests
 {
+    /// <summary>
+    /// The configuration jobs of the DOPS plug-in on the monitor online on the device stand-in:
+    /// receive, edit, send in two stages, init, files, print and service report.
+    /// </summary>
     [Collection("Program")]
-    public class ConfigurationTests
+    public class ConfigurationTests : IDisposable
     {
+        private const string DevicePassword = "Secret-1";
+
         private readonly ProgramFixture program;
         private readonly OnlineMonitorFixture monitor;
-        private readonly ITestOutputHelper output;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "dops-cfg-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        private bool passwordSet;
 
-        public ConfigurationTests(ProgramFixture program, ITestOutputHelper output)
+        public ConfigurationTests(ProgramFixture program)
         {
             this.program = program;
-            this.output = output;
             monitor = OnlineMonitorFixture.Get(program);
+            Directory.CreateDirectory(folder);
+            Assert.True(UserManager.Instance.LoginUser("Admin", "Admin1"));
+            // The remote console turns the dialogs of a module off; these jobs are the user's.
+            Module.ShowDialogs = true;
+            Ui.Pump();
+        }
+
+        /// <summary>
+        /// Leaves the monitor as it was found: no device password, the device's configuration in
+        /// the configuration view, the user View logged in.
+        /// </summary>
+        public void Dispose()
+        {
+            Module.ConfigFileName = null;
+            if (passwordSet)
+            {
+                Module.password.Password = DevicePassword;
+                Assert.True(Module.password.checkPasswordOnModule());
+                SetDevicePassword("");
+            }
+            if (!Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen))
+            {
+                Until(() => !Module.Commands.CmdList.Any(c => c.M6command == M6Comands.M6_GET_CONFIG));
+                Module.ReceiveConfiguration();
+                Until(() => Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen));
+            }
+            UserManager.Instance.LogoutUser();
+            Ui.Pump();
+            Directory.Delete(folder, true);
         }
 
         private Module Module { get { return (Module)monitor.Key.Module; } }
 
-        [Fact]
-        public void Explore()
+        private static bool Until(Func<bool> condition, int seconds = 15)
         {
-            Assert.True(UserManager.Instance.LoginUser("Admin", "Admin1"));
-            output.WriteLine("configData init: " + Module.isConfigInitialized() + " real: " + (Module.realData.ConfigGen != null));
-            Ui.WithDialogs(() => monitor.Show(program, 1), f => { output.WriteLine("dialog " + f.Text + ": " + Ui.Text(f)); return false; });
-            UserControlModule panel = (UserControlModule)Module.GetConfigControl();
-            foreach (Control c in Ui.All(panel).Where(c => c.Visible && (c is UserControlConfiguration || c is UCNewConfig))) output.WriteLine("visible " + c.GetType().Name);
-            output.WriteLine("ctrlConfig " + (panel.CtrlConfig != null));
-            foreach (string d in Ui.Dialogs) output.WriteLine("D " + d);
+            return OnlineMonitorFixture.Wait(() => condition() ? "" : null, seconds) != null;
         }
 
-        [Fact]
-        public void ExploreSend()
+        /// <summary>
+        /// Sets the device password through the module's password helper, as the set-password
+        /// dialog does; "" removes it.
+        /// </summary>
+        private void SetDevicePassword(string password)
         {
-            Assert.True(UserManager.Instance.LoginUser("Admin", "Admin1"));
-            monitor.Show(program, 1);
-            UserControlModule panel = (UserControlModule)Module.GetConfigControl();
-            UserControlConfiguration view = Ui.All(panel).OfType<UserControlConfiguration>().Single();
-            Ui.Field<Plugin_DOPS_300.Forms.Components.CommonUI.UserControlLazyLoadTab>(view, "userControlLazyLoadTab1").ShowTab("UserControlBaseSettings");
-            Ui.Pump();
-            var page = Ui.All(view).OfType<UserControlBaseSettings>().Single();
-            var trip = Ui.All(page).OfType<Plugin_DOPS_300.Forms.Components.Configuration.ConfigurationParameter>().Single(p => p._Comment.StartsWith("Trip"));
-            output.WriteLine("trip " + trip._Value + " real " + Module.realData.ConfigGen.Gw_Trip + " cfg " + Module.configData.ConfigGen.Gw_Trip);
-            trip._Value = "3250";
-            Ui.Pump();
-            output.WriteLine("cfg after edit " + Module.configData.ConfigGen.Gw_Trip);
-            Button send = Ui.All(view).OfType<Button>().Single(b => b.Name == "buttonSendConfig");
-            Ui.Dialogs.Clear();
-            Ui.WithDialogs(() => { send.PerformClick(); OnlineMonitorFixture.Wait(() => Module.realData.ConfigGen.Gw_Trip == 3250 ? "" : null, 20); Ui.Pump(2000); }, f =>
-            {
-                output.WriteLine("dialog " + f.GetType().Name + " " + f.Text + ": " + Ui.Text(f));
-                if (f is ConfigConfirmForm) return Ui.Click(f, "Konfiguration akzeptieren");
-                return Ui.Click(f, "Cancel") || Ui.Click(f, "OK");
-            });
-            output.WriteLine("real after " + Module.realData.ConfigGen.Gw_Trip + " counter " + Module.realData.ConfigGen.Counter);
-            foreach (string d in Ui.Dialogs) output.WriteLine("D " + d);
+            Module.password.NewPassword = password;
+            Assert.True(Module.password.setNewPasswordOnModule(), "device password not set");
+            // The module takes the new password as its own after the device's answer.
+            Assert.True(Until(() => Module.password.Password == password, 5));
+            passwordSet = password != "";
         }
 
-        [Fact]
-        public void ExploreMenuSend()
+        private ToolStripMenuItem MonitorMenu
         {
-            Assert.True(UserManager.Instance.LoginUser("Admin", "Admin1"));
+            get { return Ui.Field<MenuStrip>(program.View, "menuStrip1").Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Monitor"); }
+        }
+
+        private ToolStripMenuItem ConfigMenu(string text)
+        {
+            ToolStripMenuItem config = MonitorMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Konfiguration");
+            return config.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == text);
+        }
+
+        private void Click(ToolStripItem item)
+        {
+            Assert.True(item.Enabled, item.Text);
+            item.PerformClick();
+            Ui.Pump();
+        }
+
+        /// <summary>
+        /// The configuration view of the monitor, shown through its "Konfiguration" node.
+        /// </summary>
+        private UserControlConfiguration ShowView()
+        {
+            // A node selected again raises no AfterSelect, so the status node comes first.
             monitor.Show(program, 0);
-            Ui.Pump(2000);
-            UserControlModule panel = (UserControlModule)Module.GetConfigControl();
-            output.WriteLine("ctrlConfig " + (panel.CtrlConfig != null));
-            ToolStripMenuItem config = Module.GetConfigMenuItem()[0].DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Konfiguration");
-            ToolStripItem send = config.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Senden");
-            output.WriteLine("send enabled " + send.Enabled + " recv " + config.DropDownItems[0].Enabled + " online " + Module.OnlineForGui + " right " + UserManager.Instance.HasUserTheRightTo(USER_RIGHTS.S_CNFG) + " cansend " + monitor.Key.CanSend);
-            UserManager.Instance.OnUserLogedIn();
-            var ge = Module.GetType().GetField("guiElements", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Module);
-            output.WriteLine("status ctl " + (Ui.Field<object>(ge, "userControlStatus") != null) + " ua same " + ReferenceEquals(Module.UserAuthend, UserManager.Instance) + " has " + Module.UserAuthend.HasUserTheRightTo(USER_RIGHTS.S_CNFG));
-            Ui.Call(ge, "enableMenuItems");
-            output.WriteLine("after direct " + send.Enabled);
-            output.WriteLine("after event send enabled " + send.Enabled + " " + string.Join(",", Module.GetConfigMenuItem()[0].DropDownItems.Cast<ToolStripItem>().Select(i => i.Text + "=" + i.Enabled)));
-            try { panel.finishEditing(); } catch (Exception ex) { output.WriteLine(ex.ToString()); }
-            Ui.Dialogs.Clear();
-            Ui.WithDialogs(() => { send.PerformClick(); Ui.Pump(5000); }, f =>
+            monitor.Show(program, 1);
+            UserControlConfiguration view = Ui.All(Module.GetConfigControl()).OfType<UserControlConfiguration>().SingleOrDefault(v => v.Visible);
+            Assert.True(view != null, "the configuration view of " + monitor.Key + " is not shown");
+            return view;
+        }
+
+        /// <summary>
+        /// Selects a page of the view's tab control as a click on its tab does.
+        /// </summary>
+        private static T Page<T>(UserControlConfiguration view, string name) where T : Control
+        {
+            TabControl tabs = Ui.Field<TabControl>(Ui.Field<Control>(view, "userControlLazyLoadTab1"), "tabControl");
+            tabs.SelectedIndex = tabs.TabPages.IndexOfKey(name);
+            Ui.Pump();
+            Assert.Equal(name, tabs.SelectedTab.Name);
+            return tabs.SelectedTab.Controls.OfType<T>().Single();
+        }
+
+        private static ConfigurationParameter Row(Control page, string comment)
+        {
+            return Ui.All(page).OfType<ConfigurationParameter>().Single(r => r._Comment.Trim() == comment);
+        }
+
+        private static Button Footer(UserControlConfiguration view, string name)
+        {
+            return Ui.Field<FlowLayoutPanel>(view, "flowLayoutPanelFooter").Controls.OfType<Button>().Single(b => b.Name == name);
+        }
+
+        private static string Header(UserControlConfiguration view)
+        {
+            return Ui.All(view).OfType<UserControlConfigHeader>().First()._InfoText;
+        }
+
+        /// <summary>
+        /// Answers a file dialog (a modal form under Mono) with a full path.
+        /// </summary>
+        private static bool AnswerFile(Form dialog, string path)
+        {
+            ComboBox name = Ui.All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (name == null) return false;
+            name.Text = path;
+            return Ui.Click(dialog, "Save") || Ui.Click(dialog, "Open");
+        }
+
+        private static bool Yes(Form dialog)
+        {
+            return Ui.Click(dialog, "Yes") || Ui.Click(dialog, "Ja") || Ui.Click(dialog, "OK");
+        }
+
+        /// <summary>
+        /// Runs a send until the module reports its result; the dialogs are answered: the password
+        /// prompt with password, the confirmation with onConfirm (Accept unless it answers), every
+        /// message box with OK. Returns the texts of the dialogs.
+        /// </summary>
+        private List<string> Send(Action send, string password = null, Func<ConfigConfirmForm, bool> onConfirm = null)
+        {
+            int from = Ui.Dialogs.Count;
+            Func<bool> done = () => Ui.Dialogs.Skip(from).Any(d => d.StartsWith("Konfiguration:") || d.StartsWith("Fehler:"));
+            Ui.WithDialogs(() => { send(); Until(done, 30); Ui.Pump(500); }, dialog =>
             {
-                output.WriteLine("dialog " + f.GetType().Name + " " + f.Text + ": " + Ui.Text(f));
-                if (f is ConfigConfirmForm) { output.WriteLine("cfg " + Module.configData.ConfigGen.Gw_Trip + "/" + Module.configData.ConfigGen.MaxDrehzahl + " real " + Module.realData.ConfigGen.Gw_Trip + "/" + Module.realData.ConfigGen.MaxDrehzahl); return Ui.Click(f, "Konfiguration ablehnen"); }
-                return Ui.Click(f, "Cancel") || Ui.Click(f, "OK");
+                if (dialog is FormPassword)
+                {
+                    if (password == null) return false;
+                    Ui.All(dialog).OfType<TextBox>().Single().Text = password;
+                    return Ui.Click(dialog, "OK");
+                }
+                ConfigConfirmForm confirm = dialog as ConfigConfirmForm;
+                if (confirm != null)
+                {
+                    return (onConfirm != null && onConfirm(confirm)) || Ui.Click(confirm, "Konfiguration akzeptieren");
+                }
+                // "No device password yet - set one?": not now.
+                if (Ui.Text(dialog).Contains("kein Geräte Kennwort")) return Ui.Click(dialog, "Cancel");
+                return Ui.Click(dialog, "OK");
             });
-            output.WriteLine("ctrlConfig " + (panel.CtrlConfig != null));
+            return Ui.Dialogs.Skip(from).ToList();
+        }
+
+        /// <summary>
+        /// Konfiguration > Empfangen (or the given item), once no read of the configuration is queued (the module
+        /// queues one command of a kind at a time and drops a second).
+        /// </summary>
+        private void Receive(ToolStripItem item = null)
+        {
+            Assert.True(Until(() => !Module.Commands.CmdList.Any(c => c.M6command == M6Comands.M6_GET_CONFIG)));
+            Click(item ?? ConfigMenu("Empfangen"));
+        }
+
+        private void EditTrip(UserControlConfiguration view, ushort trip)
+        {
+            Row(Page<UserControlBaseSettings>(view, "UserControlBaseSettings"), "Trip Grenzwert")._Value = trip.ToString();
+            Ui.Pump();
+            Assert.Equal(trip, Module.configData.ConfigGen.Gw_Trip);
+        }
+
+        [Fact]
+        public void ReceiveFromTheMenuTheToolbarAndTheRemoteConsoleShowsTheDevicesConfigurationInTheView()
+        {
+            UserControlConfiguration view = ShowView();
+            ConfigurationParameter trip = Row(Page<UserControlBaseSettings>(view, "UserControlBaseSettings"), "Trip Grenzwert");
+            ushort device = Module.realData.ConfigGen.Gw_Trip;
+
+            EditTrip(view, (ushort)(device - 111));
+            Assert.Equal("Unterschiede", Header(view));
+            Receive();
+            Assert.True(Until(() => trip._Value == device.ToString()), trip._Value);
+            Assert.Equal("Identisch", Header(view));
+
+            EditTrip(view, (ushort)(device - 222));
+            Receive(Ui.Field<ToolStripButton>(program.View, "toolStripButtonMonitorReceive"));
+            Assert.True(Until(() => trip._Value == device.ToString()), trip._Value);
+
+            EditTrip(view, (ushort)(device - 333));
+            string file = Path.Combine(folder, "remote.mcfg");
+            new Functions().ReceiveAndSaveConfig(monitor.Key.SerialNo, file);
+            Module.ShowDialogs = true;
+            Assert.True(Until(() => trip._Value == device.ToString()), trip._Value);
+            Assert.True(Module.configData.ConfigGen.PropertiesEqual(Module.realData.ConfigGen));
+        }
+
+        [Fact]
+        public void EditOnThePagesOfTheViewAndItsFooterButtons()
+        {
+            UserControlConfiguration view = ShowView();
+            MMS6370ConfigData device = Module.realData.ConfigGen;
+            foreach (string page in new[] { "UserControlInfoPanel", "UserControlBaseSettings", "UserControlSensorInputs", "UserControlAnalogOutput1",
+                "UserControlAnalogOutput2", "UserControlDigitalOutputs", "UserControlTest" })
+            {
+                Assert.NotEmpty(Ui.All(Page<UserControlConfigPage>(view, page)).OfType<ConfigurationValue>());
+            }
+            // Every page shows the module's values and hands them back unchanged.
+            Assert.True(view.ConfigData.PropertiesEqual(device));
+            Assert.Equal(Module.realData.ConfigGen.Zaehne.ToString(), Row(Page<UserControlSensorInputs>(view, "UserControlSensorInputs"), "Anzahl Triggerzähne")._Value);
+
+            Row(Page<UserControlSensorInputs>(view, "UserControlSensorInputs"), "Obere Triggerschwelle")._Value = "-9.25";
+            Ui.Pump();
+            Assert.Equal(-9250, Module.configData.ConfigGen.Ob_Tr_Schw);
+            Assert.Equal("Unterschiede", Header(view));
+
+            Assert.Equal(new[] { "Senden", "Empfangen", "Abbrechen" }, Ui.Field<FlowLayoutPanel>(view, "flowLayoutPanelFooter").Controls.Cast<Control>().Select(b => b.Text));
+            Click(Footer(view, "buttonLoadConfig"));
+            Assert.True(Until(() => Module.realData.ConfigGen != device), "the device's configuration is read again");
+            Click(Footer(view, "buttonCancelConfig"));
+            Assert.Contains(Ui.All(Module.GetConfigControl()), c => c is UserControlStatus && c.Visible);
+        }
+
+        private static void Click(Button button)
+        {
+            button.PerformClick();
+            Ui.Pump();
+        }
+
+        [Fact]
+        public void SendFromTheMenuAsksForTheDevicePasswordConfirmsStage1AndStoresStage2()
+        {
+            SetDevicePassword(DevicePassword);
+            Module.password.Password = "";
+            UserControlConfiguration view = ShowView();
+            ushort before = Module.realData.ConfigGen.Gw_Trip, counter = Module.realData.ConfigGen.Counter;
+            ushort trip = (ushort)(before - 50);
+            EditTrip(view, trip);
+
+            ConfigSaveData saved = null;
+            List<string> dialogs = Send(() => Click(ConfigMenu("Senden")), DevicePassword, confirm =>
+            {
+                saved = Module.realData.SaveResult;
+                Assert.Contains("Trip Grenzwert min⁻¹ " + trip, Ui.Text(confirm));
+                Assert.DoesNotContain(Ui.All(confirm).OfType<Label>(), l => l.Visible && l.ForeColor == Color.Red);
+                return false;
+            });
+            Assert.Contains(dialogs, d => d.StartsWith("Kennworteingabe"));
+            Assert.Contains(dialogs, d => d.Contains("erfolgreich im Monitor gespeichert"));
+            Assert.Equal(trip, saved.TrippDrehzahl);
+            Assert.Equal(counter, saved.Counter);
+
+            EditTrip(view, before);
+            Receive();
+            Assert.True(Until(() => Module.configData.ConfigGen.Gw_Trip == trip), "the device stored what it accepted");
+            Assert.Equal(counter + 1, Module.realData.ConfigGen.Counter);
+
+            // Back to the device's first configuration, from the view's own button.
+            EditTrip(view, before);
+            Assert.Contains(Send(() => Click(Footer(view, "buttonSendConfig"))), d => d.Contains("erfolgreich"));
+            Receive();
+            Assert.True(Until(() => Module.realData.ConfigGen.Gw_Trip == before), "restored");
+        }
+
+        [Fact]
+        public void SendBeforeTheConfigurationViewWasOpenedSendsTheModulesConfiguration()
+        {
+            List<ModuleKey> keys = ProjectManager.Instance.CurrentProject.ModuleDictonary.ToList();
+            program.ClickMenu("toolStripMenuItemNewModule");
+            ModuleKey key = ProjectManager.Instance.CurrentProject.ModuleDictonary.Except(keys).Single();
+            try
+            {
+                Module module = (Module)key.Module;
+                ((IRemoteControlable)module).LoadDefaultConfiguration(0x0E);
+                module.configData.ConfigGen.Gw_Trip -= 100;
+                module.configData.Info.User = "Admin";
+                MMS6370ConfigData config = module.configData.ConfigGen.Copy();
+                MMS6370InfoData info = module.configData.Info.Copy();
+                // Its panel is made by selecting its node; no message is handled before the send,
+                // so the configuration view is not loaded yet.
+                TreeView tree = Ui.Field<TreeView>(program.View, "rackTreeView");
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == key).Nodes[0];
+
+                int from = Ui.Dialogs.Count;
+                Ui.WithDialogs(() => key.Module.SendConfiguration(), dialog => Ui.Click(dialog, "Cancel"));
+                Assert.Empty(Ui.Dialogs.Skip(from));
+                Assert.True(module.configData.ConfigGen.PropertiesEqual(config));
+                Assert.True(module.configData.Info.PropertiesEqual(info));
+                Assert.Contains(module.Commands.CmdList, c => c.M6command == M6Comands.M6_SET_CONFIG_1);
+            }
+            finally
+            {
+                ProjectManager.Instance.DeleteMonitor(key);
+            }
+        }
+
+        [Fact]
+        public void SendNeedsTheSendRight()
+        {
+            monitor.Show(program, 0);
+            UserManager.Instance.LogoutUser();
+            Ui.Pump();
+            Assert.False(ConfigMenu("Senden").Enabled);
+            int from = Ui.Dialogs.Count;
+            Ui.WithDialogs(() => { monitor.Key.Module.SendConfiguration(); Ui.Pump(2000); }, dialog => Ui.Click(dialog, "Cancel"));
+            Assert.Equal(1, Ui.Dialogs.Count - from);
+            Assert.Contains("nicht die notwendigen Rechte", Ui.Dialogs.Last());
+            Assert.DoesNotContain(Module.Commands.CmdList, c => c.M6command == M6Comands.M6_SET_CONFIG_1);
+        }
+
+        [Fact]
+        public void WrongDevicePasswordIsRefusedAndNothingIsSent()
+        {
+            SetDevicePassword(DevicePassword);
+            Module.password.Password = "";
+            UserControlConfiguration view = ShowView();
+            ushort before = Module.realData.ConfigGen.Gw_Trip;
+            EditTrip(view, (ushort)(before - 50));
+
+            int prompts = 0;
+            int from = Ui.Dialogs.Count;
+            Ui.WithDialogs(() => Click(Footer(view, "buttonSendConfig")), dialog =>
+            {
+                if (!(dialog is FormPassword)) return Ui.Click(dialog, "OK");
+                if (prompts++ > 0) return Ui.Click(dialog, "Abbrechen");
+                Ui.All(dialog).OfType<TextBox>().Single().Text = "Wrong-34";
+                return Ui.Click(dialog, "OK");
+            });
+            Assert.Equal(2, prompts);
+            Assert.Contains(Ui.Dialogs.Skip(from), d => d.Contains("Das Kennwort ist nicht korrekt!"));
+            Ui.Pump(2000);
+            Assert.DoesNotContain(Ui.Dialogs.Skip(from), d => d.StartsWith("Konfiguration bestätigen"));
+            Module.password.Password = DevicePassword;
+            Receive();
+            Assert.True(Until(() => Module.configData.ConfigGen.Gw_Trip == before), "the device kept its configuration");
+        }
+
+        [Fact]
+        public void DeviceChecksThePasswordAgainBeforeStage2()
+        {
+            SetDevicePassword(DevicePassword);
+            UserControlConfiguration view = ShowView();
+            ushort before = Module.realData.ConfigGen.Gw_Trip;
+            EditTrip(view, (ushort)(before - 50));
+
+            List<string> dialogs = Send(() => Click(Footer(view, "buttonSendConfig")), null, confirm =>
+            {
+                Module.password.Password = "Wrong-34";
+                return false;
+            });
+            Assert.DoesNotContain(dialogs, d => d.Contains("erfolgreich"));
+            Assert.Contains(dialogs, d => d.Contains("ERR_PASSW"));
+            Module.password.Password = DevicePassword;
+            Receive();
+            Assert.True(Until(() => Module.configData.ConfigGen.Gw_Trip == before), "the device kept its configuration");
+        }
+
+        [Fact]
+        public void Stage2WithAnotherCounterThanStage1PlusOneIsRefused()
+        {
+            UserControlConfiguration view = ShowView();
+            ushort before = Module.realData.ConfigGen.Gw_Trip, counter = Module.realData.ConfigGen.Counter;
+            EditTrip(view, (ushort)(before - 50));
+
+            List<string> dialogs = Send(() => Click(Footer(view, "buttonSendConfig")), null, confirm =>
+            {
+                Module.realData.SaveResult.Counter += 5;
+                return false;
+            });
+            Assert.DoesNotContain(dialogs, d => d.Contains("erfolgreich"));
+            Assert.Contains(dialogs, d => d.Contains("ERR_WRONG_DATA"));
+            Receive();
+            Assert.True(Until(() => Module.configData.ConfigGen.Gw_Trip == before), "the device kept its configuration");
+            Assert.Equal(counter, Module.realData.ConfigGen.Counter);
+        }
+
+        [Fact]
+        public void InitWithTheDefaultsASavedFileOrAnotherMonitorOfTheProject()
+        {
+            UserControlConfiguration view = ShowView();
+            Click(ConfigMenu("Initialisieren"));
+            UCNewConfig init = Ui.All(Module.GetConfigControl()).OfType<UCNewConfig>().Single(c => c.Visible);
+            Ui.Field<RadioButton>(init, "radioButtonDefault").Checked = true;
+
+            Ui.WithDialogs(() => Click(Ui.Field<Button>(init, "buttonOK")), Yes);
+            Assert.Equal(0xFF, Module.configData.ConfigGen.BackplaneCode);
+            Assert.Equal("Admin", Module.configData.Info.User);
+            Assert.True(view.Visible);
+
+            MMS6370ConfigData saved = Module.realData.ConfigGen.Copy();
+            saved.Gw_Trip -= 77;
+            string file = Path.Combine(folder, "saved.mcfg");
+            Module.configData.ConfigGen = saved;
+            Module.SerializeConfig(file);
+            Module.LoadDefaultConfig();
+            Click(ConfigMenu("Initialisieren"));
+            Ui.Field<RadioButton>(init, "radioButtonSavedConfig").Checked = true;
+            Ui.WithDialogs(() => Click(Ui.Field<Button>(init, "buttonLoadConfig")), dialog => AnswerFile(dialog, file));
+            Assert.Equal(file, Ui.Field<TextBox>(init, "textBoxSelectedFile").Text);
+            Ui.WithDialogs(() => Click(Ui.Field<Button>(init, "buttonOK")), Yes);
+            Assert.True(Module.configData.ConfigGen.PropertiesEqual(saved));
+
+            List<ModuleKey> keys = ProjectManager.Instance.CurrentProject.ModuleDictonary.ToList();
+            program.ClickMenu("toolStripMenuItemNewModule");
+            ModuleKey other = ProjectManager.Instance.CurrentProject.ModuleDictonary.Except(keys).Single();
+            try
+            {
+                ((IRemoteControlable)other.Module).LoadDefaultConfiguration(0x0C);
+                ShowView();
+                Click(ConfigMenu("Initialisieren"));
+                Ui.Field<RadioButton>(init, "radioButtonOtherMonitor").Checked = true;
+                ComboBox monitors = Ui.Field<ComboBox>(init, "comboBoxMonitors");
+                monitors.SelectedItem = monitors.Items.Cast<KeyValuePair<IModuleKey, string>>().Single(p => p.Key == other);
+                Ui.WithDialogs(() => Click(Ui.Field<Button>(init, "buttonOK")), Yes);
+                Assert.Equal(0x0C, Module.configData.ConfigGen.BackplaneCode);
+                Assert.Equal("", Module.configData.Info.User);
+                Assert.True(view.Visible);
+            }
+            finally
+            {
+                ProjectManager.Instance.DeleteMonitor(other);
+            }
+        }
+
+        [Fact]
+        public void SaveAndOpenTheMonitorsConfigurationFromTheProjectMenu()
+        {
+            UserControlConfiguration view = ShowView();
+            ushort trip = Module.configData.ConfigGen.Gw_Trip;
+            string file = Path.Combine(folder, "monitor.mcfg");
+            Ui.WithDialogs(() => program.ClickMenu("saveAsToolStripMenuItem"), dialog => AnswerFile(dialog, file));
+            Assert.Contains("<Gw_Trip>" + trip + "</Gw_Trip>", File.ReadAllText(file));
+
+            EditTrip(view, (ushort)(trip - 10));
+            program.ClickMenu("saveToolStripMenuItem");
+            Assert.Contains("<Gw_Trip>" + (trip - 10) + "</Gw_Trip>", File.ReadAllText(file));
+
+            EditTrip(view, (ushort)(trip - 20));
+            Ui.WithDialogs(() => program.ClickMenu("monitorToolStripMenuItem"), dialog => AnswerFile(dialog, file));
+            Assert.Equal(trip - 10, Module.configData.ConfigGen.Gw_Trip);
+            Assert.Equal((trip - 10).ToString(), Row(Page<UserControlBaseSettings>(view, "UserControlBaseSettings"), "Trip Grenzwert")._Value);
+        }
+
+        [Fact]
+        public void PrintShowsTheConfigurationAndTheMonitorInformation()
+        {
+            ShowView();
+            DataGridView rows = null;
+            Ui.WithDialogs(() => Click(ConfigMenu("Drucken")), dialog =>
+            {
+                rows = Ui.All(Ui.All(dialog).OfType<ReportViewer>().Single()).OfType<DataGridView>().First();
+                return false;
+            });
+            Assert.Contains(Ui.Dialogs, d => d.StartsWith("Konfiguration drucken - " + monitor.Key.SerialNo));
+            Func<string, string> value = name => Convert.ToString(rows.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Name"].Value) == name).Cells["Value"].Value);
+            Assert.Equal(Module.realData.ConfigGen.Gw_Trip.ToString(), value("Trip"));
+            Assert.Equal(monitor.Key.SerialNo, value("Seriennummer"));
+        }
+
+        [Fact]
+        public void ServiceReportOfTheOnlineMonitorOpensAsAnOfflineMonitor()
+        {
+            ShowView();
+            string file = Path.Combine(folder, "report.srpt");
+            ToolStripItem create = MonitorMenu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Service Report").DropDownItems[0];
+            Ui.WithDialogs(() => Click(create), dialog => AnswerFile(dialog, file));
+            Assert.True(File.Exists(file));
+
+            List<ModuleKey> keys = ProjectManager.Instance.CurrentProject.ModuleDictonary.ToList();
+            Ui.WithDialogs(() => program.ClickMenu("serviceReportToolStripMenuItem"), dialog => AnswerFile(dialog, file));
+            ModuleKey report = null;
+            Assert.True(Until(() => (report = ProjectManager.Instance.CurrentProject.ModuleDictonary.Except(keys).SingleOrDefault()) != null, 5));
+            try
+            {
+                Assert.Equal(monitor.Key.SerialNo + "(Service Report)", report.SerialNo);
+                Assert.False(report.Online);
+                Module opened = (Module)report.Module;
+                Assert.True(opened.configData.ConfigGen.PropertiesEqual(Module.realData.ConfigGen));
+                Assert.NotNull(opened.realData.Status);
+                TreeView tree = Ui.Field<TreeView>(program.View, "rackTreeView");
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == report).Nodes[1];
+                Ui.Pump(1000);
+                Assert.Contains(Ui.All(opened.GetConfigControl()), c => c is UserControlConfiguration && c.Visible);
+            }
+            finally
+            {
+                ProjectManager.Instance.DeleteMonitor(report);
+            }
         }
     }
 }

@@ -44,7 +44,6 @@ namespace JalsaLia.Interfaces
         Module_Remove,
         Project_Load,
         Project_DlgShown,
-        ModuleBackuped,
         OpenSaveConfig,
         OpenSaveConfigYes,
         OpenSaveConfigNo,
@@ -53,6 +52,12 @@ namespace JalsaLia.Interfaces
         OpenSendConfigNo,
         None,
         FATALERROR,
+
+        /// <summary>
+        /// A module opened from a service report: the configuration manager adds it to the current
+        /// project, as it does a module to overwrite.
+        /// </summary>
+        ModuleBackuped = Module_Overwrite,
     }
 
     public enum ModuleTestCommand

@@ -214,10 +214,12 @@ namespace Plugin_DOPS_300.Core
                         if (userControlConfig == null)
                         {
                             userControlConfig = new UserControlModule(module, ModuleView.MV_STATUS);
-                            userControlConfig.Name = ml.ml_string(588, "UserControlModule-") + this.module.Key.ToString();
                         }
                     }
                 }
+                // Named on every call: the host finds the panel by the key, whose serial number
+                // can change after the panel was made.
+                userControlConfig.Name = ml.ml_string(588, "UserControlModule-") + this.module.Key.ToString();
                 return userControlConfig;
             }
         }

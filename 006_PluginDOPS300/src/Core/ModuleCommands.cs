@@ -575,6 +575,7 @@ namespace Plugin_DOPS_300.Core
                 CmdSetAddress cmd = new CmdSetAddress(Port, this.moduleKey, COMMAND_TIME_OUT);
                 MMS6370ModuleResponse result = cmd.execute(configData.Address);
                 checkAndProvideCommand(result, commandId);
+                Key.Address = configData.Address.Adresse; // the module answers at its new address at once
             }
             catch (Exception ex)
             {
@@ -766,11 +767,12 @@ namespace Plugin_DOPS_300.Core
                 DeviceIdData deviceIdData = cmd.getResult();
 
                 // If a device ID was read before and the module now reports a different serial
-                // number than the key, another device is on the line. All communication is stopped
-                // and the new ID is neither stored nor reported.
+                // number than the key, and not the one just set on it (the UI timer copies that
+                // into the key), another device is on the line. All communication is stopped and
+                // the new ID is neither stored nor reported.
                 if (checkSerNo && realData.DeviceId != null &&
                     deviceIdData.CmdResult == 0 &&
-                    deviceIdData.SerialNo != Key.SerialNo)
+                    deviceIdData.SerialNo != Key.SerialNo && deviceIdData.SerialNo != NewSerialNumber)
                 {
                     InterruptCommunication = true;
                     return;

@@ -94,7 +94,8 @@ namespace GalvaRel.Configuration
         }
 
         /// <summary>
-        /// Asks to save a changed project: Yes saves it; the answer is returned, No when nothing changed.
+        /// Asks to save a changed project: Yes saves it; the answer is returned, No when nothing changed,
+        /// Cancel when the save did not happen.
         /// </summary>
         public DialogResult CheckProjectToSave()
         {
@@ -103,7 +104,6 @@ namespace GalvaRel.Configuration
                 string.Format(ml.ml_string(309, "Das Projekt {0} wurde geändert. Soll es gespeichert werden?"), CurrentProject.ProjectName),
                 ml.ml_string(308, "Projekt"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             if (result == DialogResult.Yes) SaveProject();
-            // A save whose file dialog was cancelled keeps the project, as Cancel does.
             return result == DialogResult.Yes && CurrentProject.ProjectChanged ? DialogResult.Cancel : result;
         }
 

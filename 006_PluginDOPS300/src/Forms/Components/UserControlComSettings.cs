@@ -1,14 +1,16 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using JalsaLia;
 using MultiLang;
 using Plugin_DOPS_300.DataTypes;
 
 namespace Plugin_DOPS_300.Forms.Components
 {
     /// <summary>
-    /// Bus address and baud rate of the module. OK writes them into the module's configuration
-    /// (configData.Address, configData.Baud) and closes the form with OK; the caller sends them.
+    /// Bus address and baud rate of the module, as read from the device. OK writes them into the
+    /// module's configuration (configData.Address, configData.Baud) and closes the form with OK;
+    /// the caller sends them.
     /// </summary>
     public class UserControlComSettings : UserControl
     {
@@ -36,6 +38,7 @@ namespace Plugin_DOPS_300.Forms.Components
             buttonCancel.SetBounds(195, 76, 75, 24);
             buttonOk.Click += buttonOk_Click;
             buttonCancel.Click += (s, e) => Close(DialogResult.Cancel);
+            readTimer.Tick += readTimer_Tick;
 
             Controls.AddRange(new Control[] { labelAddress, numericAddress, labelBaud, comboBaud, buttonOk, buttonCancel });
             Size = new Size(280, 110);
@@ -54,8 +57,9 @@ namespace Plugin_DOPS_300.Forms.Components
         }
 
         /// <summary>
-        /// The module whose settings are shown: the values it last read from the device, else its
-        /// key's address and its port's baud rate.
+        /// The module whose settings are shown: first the values it last read from the device, else
+        /// its key's address and its port's baud rate; then the values read anew, which are asked
+        /// for here. OK waits for them: the caller compares the new settings with them.
         /// </summary>
         public Core.Module Module
         {
@@ -65,14 +69,37 @@ namespace Plugin_DOPS_300.Forms.Components
                 module = value;
                 if (module == null) return;
 
-                MMS6370AddrData address = module.realData.Address ?? module.configData.Address;
-                numericAddress.Value = Math.Min(255, address != null ? address.Adresse : module.Key.Address);
-
-                MMS6370BaudData baud = module.realData.Baud ?? module.configData.Baud;
-                uint rate = baud != null ? baud.Baudrate : (module.Port != null ? (uint)module.Port.Settings.BaudRate : BaudRates[0]);
-                int index = Array.IndexOf(BaudRates, rate);
-                comboBaud.SelectedIndex = index >= 0 ? index : 0;
+                ShowSettings(module.realData.Address ?? module.configData.Address, module.realData.Baud ?? module.configData.Baud);
+                readAddress = module.realData.Address;
+                readBaud = module.realData.Baud;
+                buttonOk.Enabled = false;
+                module.Commands.AddCommand(M6Comands.M6_GET_ADDR);
+                module.Commands.AddCommand(M6Comands.M6_GET_BAUD);
+                readTimer.Start();
             }
+        }
+
+        private MMS6370AddrData readAddress;
+        private MMS6370BaudData readBaud;
+        private readonly Timer readTimer = new Timer { Interval = 100 };
+
+        /// <summary>
+        /// Shows the device's values once both have been read anew, and enables OK.
+        /// </summary>
+        private void readTimer_Tick(object sender, EventArgs e)
+        {
+            if (module.realData.Address == readAddress || module.realData.Baud == readBaud) return;
+            readTimer.Stop();
+            ShowSettings(module.realData.Address, module.realData.Baud);
+            buttonOk.Enabled = true;
+        }
+
+        private void ShowSettings(MMS6370AddrData address, MMS6370BaudData baud)
+        {
+            numericAddress.Value = Math.Min(255, address != null ? address.Adresse : module.Key.Address);
+            uint rate = baud != null ? baud.Baudrate : (module.Port != null ? (uint)module.Port.Settings.BaudRate : BaudRates[0]);
+            int index = Array.IndexOf(BaudRates, rate);
+            comboBaud.SelectedIndex = index >= 0 ? index : 0;
         }
 
         private void buttonOk_Click(object sender, EventArgs e)
@@ -87,6 +114,7 @@ namespace Plugin_DOPS_300.Forms.Components
 
         private void Close(DialogResult result)
         {
+            readTimer.Stop();
             if (ParentForm == null) return;
             ParentForm.DialogResult = result;
             ParentForm.Close();

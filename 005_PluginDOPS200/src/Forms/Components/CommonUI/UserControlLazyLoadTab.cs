@@ -125,8 +125,6 @@ namespace Plugin_DOPS_300.Forms.Components.CommonUI
             {
                 SelectedTabChanged(this, tabControl.SelectedTab.Name);
             }
-            // Moves the selected page to the front of the z-order.
-            tabControl.Controls.SetChildIndex(tabControl.SelectedTab, 0);
         }
 
         public void SetCaption(int index, string value)
