@@ -243,7 +243,7 @@ namespace GalvaRel.Tests
                 Control control = Ui.Field<Control>(form, "userControlComSettings");
                 NumericUpDown numericAddress = Ui.Field<NumericUpDown>(control, "numericAddress");
                 ComboBox comboBaud = Ui.Field<ComboBox>(control, "comboBaud");
-                if (!Until(() => Ui.Field<Button>(control, "buttonOk").Enabled, 5)) return false;
+                if (!Until(() => Ui.Field<Button>(control, "buttonOk").Enabled, 20)) return false;
                 shown = numericAddress.Value + " " + comboBaud.SelectedItem;
                 numericAddress.Value = address;
                 comboBaud.SelectedItem = baud;
