@@ -10,22 +10,40 @@ namespace GalvaRel.Tests
     /// The remote console of "-Remote", called as a client on this machine calls it.
     /// </summary>
     [Collection("Program")]
-    public class RemoteConsoleTests : IDisposable
+    public class RemoteConsoleTests : IClassFixture<RemoteConsoleTests.Server>
     {
-        private readonly RemoteConsoleImpl remote = new RemoteConsoleImpl();
+        /// <summary>
+        /// One console for all tests, as the program starts one: the client keeps its connection
+        /// to the port open between calls.
+        /// </summary>
+        public class Server : IDisposable
+        {
+            private RemoteConsoleImpl remote;
+
+            /// <summary>
+            /// Started from a test, on the UI thread that runs the commands.
+            /// </summary>
+            public void Start()
+            {
+                if (remote != null) return;
+                remote = new RemoteConsoleImpl();
+                remote.Start();
+            }
+
+            public void Dispose()
+            {
+                if (remote != null) remote.Stop();
+            }
+        }
+
         private readonly RemoteConsole client;
         private readonly ProgramFixture program;
 
-        public RemoteConsoleTests(ProgramFixture program)
+        public RemoteConsoleTests(ProgramFixture program, Server server)
         {
             this.program = program;
-            remote.Start();
+            server.Start();
             client = (RemoteConsole)Activator.GetObject(typeof(RemoteConsole), "tcp://127.0.0.1:8701/" + RemoteConsoleImpl.ObjectUri);
-        }
-
-        public void Dispose()
-        {
-            remote.Stop();
         }
 
         /// <summary>
