@@ -6,6 +6,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using JalsaLia.Interfaces;
 
 namespace JalsaLia.Com
@@ -15,6 +16,8 @@ namespace JalsaLia.Com
     /// bytes; received bytes are kept until a ReadData call takes as many as it asks for.
     /// A pseudo-terminal, which Mono's SerialPort cannot open (it has no modem lines), is opened
     /// as a plain non-blocking file instead; its line settings are those of whoever made it.
+    /// Like a COM port, it is open for one user at a time: while one thread has it open for a
+    /// command, another thread's InitAndOpenComPort returns false and that caller tries again.
     /// </summary>
     public class SerialComModule : IComModule, INotifyPropertyChanged
     {
@@ -23,6 +26,7 @@ namespace JalsaLia.Com
         private IComSettings settings;
         private IComModuleUser user;
         private int fd = -1;
+        private Thread owner;
 
         [DllImport("libc", SetLastError = true)]
         private static extern int open(string path, int flags);
@@ -66,11 +70,12 @@ namespace JalsaLia.Com
 
         public bool InitAndOpenComPort(IComModuleUser user)
         {
-            this.user = user;
             try
             {
-                if (!IsOpen())
+                lock (received)
                 {
+                    if (IsOpen()) return owner == Thread.CurrentThread;
+                    this.user = user;
                     port.PortName = PortName;
                     port.BaudRate = settings.BaudRate;
                     port.DataBits = 8;
@@ -85,9 +90,10 @@ namespace JalsaLia.Com
                         fd = open(PortName, O_RDWR | O_NOCTTY | O_NONBLOCK);
                         if (fd < 0) throw;
                     }
-                    lock (received) received.Clear();
+                    received.Clear();
+                    owner = Thread.CurrentThread;
+                    return true;
                 }
-                return IsOpen();
             }
             catch (Exception ex)
             {
@@ -98,9 +104,13 @@ namespace JalsaLia.Com
 
         public void ClosePort()
         {
-            if (port.IsOpen) port.Close();
-            if (fd >= 0) close(fd);
-            fd = -1;
+            lock (received)
+            {
+                if (port.IsOpen) port.Close();
+                if (fd >= 0) close(fd);
+                fd = -1;
+                owner = null;
+            }
         }
 
         public bool IsOpen()
@@ -127,12 +137,15 @@ namespace JalsaLia.Com
                 .Select(h => byte.Parse(h, NumberStyles.HexNumber)).ToArray();
             try
             {
-                if (fd >= 0)
+                lock (received)
                 {
-                    if (write(fd, data, (IntPtr)data.Length) != data.Length) throw new IOException(PortName + ": write failed");
+                    if (fd >= 0)
+                    {
+                        if (write(fd, data, (IntPtr)data.Length) != data.Length) throw new IOException(PortName + ": write failed");
+                    }
+                    else
+                        port.Write(data, 0, data.Length);
                 }
-                else
-                    port.Write(data, 0, data.Length);
                 user?.dataSend(true);
             }
             catch (Exception)
