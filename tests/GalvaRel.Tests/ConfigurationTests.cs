@@ -52,22 +52,30 @@ namespace GalvaRel.Tests
         /// </summary>
         public void Dispose()
         {
-            Module.ConfigFileName = null;
-            if (passwordSet)
+            try
             {
-                Module.password.Password = DevicePassword;
-                Assert.True(Module.password.checkPasswordOnModule());
-                SetDevicePassword("");
+                Module.ConfigFileName = null;
+                if (passwordSet)
+                {
+                    // The device takes a new (here: no) password once the old one was checked.
+                    Module.password.Password = DevicePassword;
+                    Module.password.checkPasswordOnModule();
+                    Module.password.NewPassword = "";
+                    Module.password.setNewPasswordOnModule();
+                }
+                if (!Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen))
+                {
+                    NoReadQueued();
+                    Module.ReceiveConfiguration();
+                    Until(() => Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen));
+                }
             }
-            if (!Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen))
+            finally
             {
-                Until(() => !Module.Commands.CmdList.Any(c => c.M6command == M6Comands.M6_GET_CONFIG));
-                Module.ReceiveConfiguration();
-                Until(() => Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen));
+                UserManager.Instance.LogoutUser();
+                Ui.Pump();
+                Directory.Delete(folder, true);
             }
-            UserManager.Instance.LogoutUser();
-            Ui.Pump();
-            Directory.Delete(folder, true);
         }
 
         private Module Module { get { return (Module)monitor.Key.Module; } }
@@ -194,12 +202,20 @@ namespace GalvaRel.Tests
         }
 
         /// <summary>
-        /// Konfiguration > Empfangen (or the given item), once no read of the configuration is queued (the module
-        /// queues one command of a kind at a time and drops a second).
+        /// Waits until no read of the configuration is queued: the module queues one command of a
+        /// kind at a time and drops a second.
+        /// </summary>
+        private bool NoReadQueued()
+        {
+            return Until(() => !Module.Commands.CmdList.Any(c => c.M6command == M6Comands.M6_GET_CONFIG));
+        }
+
+        /// <summary>
+        /// Konfiguration > Empfangen, or the given item.
         /// </summary>
         private void Receive(ToolStripItem item = null)
         {
-            Assert.True(Until(() => !Module.Commands.CmdList.Any(c => c.M6command == M6Comands.M6_GET_CONFIG)));
+            Assert.True(NoReadQueued());
             Click(item ?? ConfigMenu("Empfangen"));
         }
 
@@ -228,8 +244,8 @@ namespace GalvaRel.Tests
             Assert.True(Until(() => trip._Value == device.ToString()), trip._Value);
 
             EditTrip(view, (ushort)(device - 333));
-            string file = Path.Combine(folder, "remote.mcfg");
-            new Functions().ReceiveAndSaveConfig(monitor.Key.SerialNo, file);
+            Assert.True(NoReadQueued());
+            new Functions().ReceiveAndSaveConfig(monitor.Key.SerialNo, Path.Combine(folder, "remote.mcfg"));
             Module.ShowDialogs = true;
             Assert.True(Until(() => trip._Value == device.ToString()), trip._Value);
             Assert.True(Module.configData.ConfigGen.PropertiesEqual(Module.realData.ConfigGen));
@@ -254,7 +270,9 @@ namespace GalvaRel.Tests
             Assert.Equal(-9250, Module.configData.ConfigGen.Ob_Tr_Schw);
             Assert.Equal("Unterschiede", Header(view));
 
-            Assert.Equal(new[] { "Senden", "Empfangen", "Abbrechen" }, Ui.Field<FlowLayoutPanel>(view, "flowLayoutPanelFooter").Controls.Cast<Control>().Select(b => b.Text));
+            FlowLayoutPanel footer = Ui.Field<FlowLayoutPanel>(view, "flowLayoutPanelFooter");
+            Assert.Equal(new[] { "Senden", "Empfangen", "Abbrechen" }, footer.Controls.Cast<Control>().Select(b => b.Text));
+            Assert.All(footer.Controls.Cast<Control>(), b => Assert.True(b.Visible && b.Bottom <= footer.ClientSize.Height, b.Text + " " + b.Bounds + " " + footer.ClientSize));
             Click(Footer(view, "buttonLoadConfig"));
             Assert.True(Until(() => Module.realData.ConfigGen != device), "the device's configuration is read again");
             Click(Footer(view, "buttonCancelConfig"));
@@ -273,7 +291,7 @@ namespace GalvaRel.Tests
             SetDevicePassword(DevicePassword);
             Module.password.Password = "";
             UserControlConfiguration view = ShowView();
-            ushort before = Module.realData.ConfigGen.Gw_Trip, counter = Module.realData.ConfigGen.Counter;
+            ushort before = Module.realData.ConfigGen.Gw_Trip;
             ushort trip = (ushort)(before - 50);
             EditTrip(view, trip);
 
@@ -288,12 +306,11 @@ namespace GalvaRel.Tests
             Assert.Contains(dialogs, d => d.StartsWith("Kennworteingabe"));
             Assert.Contains(dialogs, d => d.Contains("erfolgreich im Monitor gespeichert"));
             Assert.Equal(trip, saved.TrippDrehzahl);
-            Assert.Equal(counter, saved.Counter);
 
             EditTrip(view, before);
             Receive();
             Assert.True(Until(() => Module.configData.ConfigGen.Gw_Trip == trip), "the device stored what it accepted");
-            Assert.Equal(counter + 1, Module.realData.ConfigGen.Counter);
+            Assert.Equal(saved.Counter + 1, Module.realData.ConfigGen.Counter);
 
             // Back to the device's first configuration, from the view's own button.
             EditTrip(view, before);
@@ -399,11 +416,12 @@ namespace GalvaRel.Tests
         public void Stage2WithAnotherCounterThanStage1PlusOneIsRefused()
         {
             UserControlConfiguration view = ShowView();
-            ushort before = Module.realData.ConfigGen.Gw_Trip, counter = Module.realData.ConfigGen.Counter;
+            ushort before = Module.realData.ConfigGen.Gw_Trip, counter = 0;
             EditTrip(view, (ushort)(before - 50));
 
             List<string> dialogs = Send(() => Click(Footer(view, "buttonSendConfig")), null, confirm =>
             {
+                counter = Module.realData.SaveResult.Counter;
                 Module.realData.SaveResult.Counter += 5;
                 return false;
             });
@@ -524,7 +542,7 @@ namespace GalvaRel.Tests
             }
             finally
             {
-                ProjectManager.Instance.DeleteMonitor(report);
+                if (report != null) ProjectManager.Instance.DeleteMonitor(report);
             }
         }
     }

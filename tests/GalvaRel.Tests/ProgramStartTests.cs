@@ -54,9 +54,15 @@ namespace GalvaRel.Tests
             get { return typeof(ProjectForm).Assembly.GetType("GalvaRel.Properties.Settings").GetProperty("Default").GetValue(null); }
         }
 
+        /// <summary>
+        /// Stops what the program stops when it closes: the configuration manager with the
+        /// plug-ins' modules and the port search; then the window goes.
+        /// </summary>
         public void Dispose()
         {
             OnlineMonitorFixture.Shared.Dispose();
+            ObvenorConfigurationManager.Instance.stopConfigurationManager();
+            Form.Dispose();
         }
 
         public void ClickMenu(string item)
