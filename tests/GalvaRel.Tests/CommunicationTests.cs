@@ -69,6 +69,17 @@ namespace GalvaRel.Tests
             return result;
         }
 
+        /// <summary>
+        /// Waits until no read of the configuration is queued: the module queues one command of a
+        /// kind at a time and drops a second, and a running read overwrites the configuration
+        /// loaded meanwhile.
+        /// </summary>
+        public bool NoReadQueued(int seconds)
+        {
+            Plugin_DOPS_300.Core.Module module = (Plugin_DOPS_300.Core.Module)Key.Module;
+            return Wait(() => module.Commands.CmdList.Any(c => c.M6command == JalsaLia.M6Comands.M6_GET_CONFIG) ? null : "", seconds) != null;
+        }
+
         public void Dispose()
         {
             if (Device == null) return;

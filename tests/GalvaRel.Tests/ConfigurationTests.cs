@@ -65,7 +65,7 @@ namespace GalvaRel.Tests
                 }
                 if (!Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen))
                 {
-                    NoReadQueued();
+                    monitor.NoReadQueued(15);
                     Module.ReceiveConfiguration();
                     Until(() => Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen));
                 }
@@ -202,20 +202,11 @@ namespace GalvaRel.Tests
         }
 
         /// <summary>
-        /// Waits until no read of the configuration is queued: the module queues one command of a
-        /// kind at a time and drops a second.
-        /// </summary>
-        private bool NoReadQueued()
-        {
-            return Until(() => !Module.Commands.CmdList.Any(c => c.M6command == M6Comands.M6_GET_CONFIG));
-        }
-
-        /// <summary>
         /// Konfiguration > Empfangen, or the given item.
         /// </summary>
         private void Receive(ToolStripItem item = null)
         {
-            Assert.True(NoReadQueued());
+            Assert.True(monitor.NoReadQueued(15));
             Click(item ?? ConfigMenu("Empfangen"));
         }
 
@@ -244,7 +235,7 @@ namespace GalvaRel.Tests
             Assert.True(Until(() => trip._Value == device.ToString()), trip._Value);
 
             EditTrip(view, (ushort)(device - 333));
-            Assert.True(NoReadQueued());
+            Assert.True(monitor.NoReadQueued(15));
             new Functions().ReceiveAndSaveConfig(monitor.Key.SerialNo, Path.Combine(folder, "remote.mcfg"));
             Module.ShowDialogs = true;
             Assert.True(Until(() => trip._Value == device.ToString()), trip._Value);

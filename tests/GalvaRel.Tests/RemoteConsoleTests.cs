@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 using Configuration_Software.Remoting;
 using RemotingSingletons;
@@ -86,8 +85,7 @@ namespace GalvaRel.Tests
             Assert.Equal("OK", Send("!ReceiveAndSaveConfig:" + serial + "," + file + ";"));
             Assert.True(System.IO.File.Exists(file));
             // The read that ReceiveAndSaveConfig queued would overwrite the configuration that ResetConfig loads.
-            Plugin_DOPS_300.Core.Module module = (Plugin_DOPS_300.Core.Module)monitor.Key.Module;
-            Assert.NotNull(OnlineMonitorFixture.Wait(() => module.Commands.CmdList.Any(c => c.M6command == JalsaLia.M6Comands.M6_GET_CONFIG) ? null : "", 10));
+            Assert.True(monitor.NoReadQueued(10));
             Assert.Contains("Backplane", Send("!ResetConfig:" + serial + ",12;"));
             Assert.Equal("OK", Send("!ResetConfig:" + serial + ",14;"));
             Assert.Equal("OK", Send("!OpenAndSendConfig:" + serial + "," + file + ";"));
