@@ -245,7 +245,7 @@ namespace DopsDevice
             int phase = ProofPhase;
             s[33] = Bits(temp >= 70, TripOutput, TripOutput, phase == 1, phase == 2, false, DateTime.Now < resLatchUntil, false);
             s[34] = Bits(false, false, false, false, false, temp >= 55, temp >= 65, false);
-            s[35] = Bits(PowerOnMode, pulses && ticks % 2 == 1, false, false, false, false, false, false);
+            s[35] = Bits(PowerOnMode, shaft >= 1 && !pulses, false, false, false, false, false, false);
             Bytes.Put16(s, 38, pulses ? (config[Cfg.Messart] == 1 ? C16(Cfg.Zaehne) : 1) : 0);
             s[40] = warmStarts;
             s[42] = tripEvents;
@@ -269,16 +269,18 @@ namespace DopsDevice
         }
 
         /// <summary>
-        /// The trigger levels (the plug-in's MMS6370TriggerlevelData): lowest and highest level of
-        /// the pulse signal, in mV. Without pulses there is nothing to measure.
+        /// The trigger levels the module proposes (the plug-in's MMS6370TriggerlevelData): lower and
+        /// upper threshold in mV, halfway between the pulse signal's middle and its lowest and
+        /// highest level, so that the pulses still cross them. Without pulses there is nothing to
+        /// measure.
         /// </summary>
         private byte[] TriggerLevelPayload()
         {
             if (shaft < 1 || sensorFault)
                 throw new DeviceError(Ack.ERR_NO_DATA, 0, "no pulse signal to measure");
             byte[] p = new byte[4];
-            Bytes.Put16(p, 0, (short)(uSens - 1000));
-            Bytes.Put16(p, 2, (short)(uSens + 1000));
+            Bytes.Put16(p, 0, (short)(uSens - 500));
+            Bytes.Put16(p, 2, (short)(uSens + 500));
             return p;
         }
 

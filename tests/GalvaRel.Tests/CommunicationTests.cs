@@ -37,18 +37,40 @@ namespace GalvaRel.Tests
             if (Key != null) return;
             Device = new Device();
             ComSettingsManager.Instance.Data.ComList = new System.Collections.Generic.List<ComSettings>();
+            AddPort(program, Device.HostPort, "Yes", () =>
+                Key = Wait(() => ProjectManager.Instance.CurrentProject.ModuleDictonary.FirstOrDefault(k => k.SerialNo == Device.Serial && k.Online), 60));
+        }
+
+        /// <summary>
+        /// Adds the port in Einstellungen > Verbindung (bus address 1) and saves; while then is run,
+        /// "Neuer Monitor gefunden!" is answered with the button answer. Gives how often it was asked.
+        /// </summary>
+        /// <summary>
+        /// Takes the port out of the COM settings and so out of the search, as Delete and Save in
+        /// the panel do.
+        /// </summary>
+        public static void RemovePort(string port)
+        {
+            ComSettingsManager.Instance.Data.ComList = ComSettingsManager.Instance.Data.ComList.Where(s => s.Name != port).ToList();
+            ComSettingsManager.Instance.Data.save();
+        }
+
+        public static int AddPort(ProgramFixture program, string port, string answer, Action then)
+        {
             program.ClickMenu("connectionToolStripMenuItem");
             UserControlComSetPort panel = Ui.All(program.View).OfType<UserControlComSetPort>().Single(p => p.Visible);
-            Ui.Field<ComboBox>(panel, "comboBoxPort").Text = Device.HostPort;
+            Ui.Field<ComboBox>(panel, "comboBoxPort").Text = port;
             Ui.Field<Button>(panel, "buttonAdd").PerformClick();
-            ComSettings settings = Ui.Field<System.ComponentModel.BindingList<ComSettings>>(panel, "list").Single(s => s.Name == Device.HostPort);
+            ComSettings settings = Ui.Field<System.ComponentModel.BindingList<ComSettings>>(panel, "list").Single(s => s.Name == port);
             settings.AddressMin = 1;
             settings.AddressMax = 1;
+            int asked = 0;
             Ui.WithDialogs(() =>
             {
                 Ui.Field<Button>(panel, "buttonSave").PerformClick();
-                Key = Wait(() => ProjectManager.Instance.CurrentProject.ModuleDictonary.FirstOrDefault(k => k.SerialNo == Device.Serial && k.Online), 60);
-            }, dialog => dialog.Text == "Neuer Monitor gefunden!" && (Ui.Click(dialog, "Yes") || Ui.Click(dialog, "Ja")));
+                then();
+            }, dialog => dialog.Text == "Neuer Monitor gefunden!" && ++asked > 0 && (Ui.Click(dialog, answer) || Ui.Click(dialog, answer == "Yes" ? "Ja" : "Nein")));
+            return asked;
         }
 
         /// <summary>
@@ -84,8 +106,7 @@ namespace GalvaRel.Tests
         {
             if (Device == null) return;
             Key = null;
-            ComSettingsManager.Instance.Data.deleteComSettings(Device.HostPort);
-            ComSettingsManager.Instance.Data.save();
+            RemovePort(Device.HostPort);
             Device.Dispose();
         }
     }
@@ -118,14 +139,33 @@ namespace GalvaRel.Tests
         public void DisconnectAndConnectFromTheToolbarAndTheMonitorMenu()
         {
             monitor.Show(program, 0);
+            RackModuleIndicator tile = Ui.Field<RackModuleIndicator>(Ui.All(program.View).OfType<RackModule>().Single(c => c.ModuleKey == monitor.Key), "modLabel");
+            Assert.True(tile._Online);
+            Assert.Equal("DOPS", tile._ModuleTypeText);
             Ui.Field<ToolStripButton>(program.View, "toolStripButtonMonitorDisconnect").PerformClick();
             Assert.NotNull(OnlineMonitorFixture.Wait(() => monitor.Key.Online ? null : "", 10));
+            Ui.Pump();
+            Assert.False(tile._Online);
             MenuStrip menu = Ui.Field<MenuStrip>(program.View, "menuStrip1");
             ToolStripMenuItem monitorMenu = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "Monitor");
             ToolStripItem connect = monitorMenu.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Verbinden");
             Assert.True(connect.Enabled);
             connect.PerformClick();
             Assert.NotNull(OnlineMonitorFixture.Wait(() => monitor.Key.Online ? "" : null, 15));
+            Ui.Pump();
+            Assert.True(tile._Online);
+        }
+
+        [Fact]
+        public void NoToAFoundModuleLeavesItsPortAloneUntilTheSettingsAreSavedAgain()
+        {
+            using (Device other = new Device("SIM6370-000002"))
+            {
+                int asked = OnlineMonitorFixture.AddPort(program, other.HostPort, "No", () => Ui.Pump(10000));
+                OnlineMonitorFixture.RemovePort(other.HostPort);
+                Assert.Equal(1, asked);
+                Assert.DoesNotContain(ProjectManager.Instance.CurrentProject.ModuleDictonary, k => k.SerialNo == other.Serial);
+            }
         }
 
         private static int Speed(IRemoteControlable module)

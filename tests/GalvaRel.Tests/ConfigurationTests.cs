@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Configuration_Software.Remoting;
+using GalvaRel.CommunicationProperties;
 using GalvaRel.Configuration;
 using JalsaLia;
 using JalsaLia.Interfaces;
@@ -311,34 +312,35 @@ namespace GalvaRel.Tests
         }
 
         [Fact]
-        public void SendBeforeTheConfigurationViewWasOpenedSendsTheModulesConfiguration()
+        public void SendRightAfterTheModuleCameOnlineSendsTheModulesConfiguration()
         {
-            List<ModuleKey> keys = ProjectManager.Instance.CurrentProject.ModuleDictonary.ToList();
-            program.ClickMenu("toolStripMenuItemNewModule");
-            ModuleKey key = ProjectManager.Instance.CurrentProject.ModuleDictonary.Except(keys).Single();
-            try
+            using (Device other = new Device("SIM6370-000003"))
             {
-                Module module = (Module)key.Module;
-                ((IRemoteControlable)module).LoadDefaultConfiguration(0x0E);
-                module.configData.ConfigGen.Gw_Trip -= 100;
-                module.configData.Info.User = "Admin";
-                MMS6370ConfigData config = module.configData.ConfigGen.Copy();
-                MMS6370InfoData info = module.configData.Info.Copy();
-                // Its panel is made by selecting its node; no message is handled before the send,
-                // so the configuration view is not loaded yet.
-                TreeView tree = Ui.Field<TreeView>(program.View, "rackTreeView");
-                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == key).Nodes[0];
+                ModuleKey key = null;
+                try
+                {
+                    OnlineMonitorFixture.AddPort(program, other.HostPort, "Yes", () => key = OnlineMonitorFixture.Wait(() =>
+                        ProjectManager.Instance.CurrentProject.ModuleDictonary.FirstOrDefault(k => k.SerialNo == other.Serial), 60));
+                    // its status is shown; the configuration tab was never opened
+                    TreeView tree = Ui.Field<TreeView>(program.View, "rackTreeView");
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == key).Nodes[0];
+                    Module module = (Module)key.Module;
+                    Assert.True(Until(() => key.Online && module.configData.ConfigGen != null && module.realData.ConfigGen != null, 30));
+                    MMS6370ConfigData device = module.realData.ConfigGen.Copy();
+                    // the panel loads its tabs while the program idles, the configuration view too
+                    UserControlModule panel = (UserControlModule)module.GetConfigControl();
+                    Assert.True(Until(() => { Application.RaiseIdle(EventArgs.Empty); return Ui.Field<object>(panel, "ctrlConfig") != null; }, 10));
 
-                int from = Ui.Dialogs.Count;
-                Ui.WithDialogs(() => key.Module.SendConfiguration(), dialog => Ui.Click(dialog, "Cancel"));
-                Assert.Empty(Ui.Dialogs.Skip(from));
-                Assert.True(module.configData.ConfigGen.PropertiesEqual(config));
-                Assert.True(module.configData.Info.PropertiesEqual(info));
-                Assert.Contains(module.Commands.CmdList, c => c.M6command == M6Comands.M6_SET_CONFIG_1);
-            }
-            finally
-            {
-                ProjectManager.Instance.DeleteMonitor(key);
+                    List<string> dialogs = Send(() => Click(ConfigMenu("Senden")));
+                    Assert.Contains(dialogs, d => d.StartsWith("Konfiguration") && d.Contains("Trip Grenzwert min⁻¹ " + device.Gw_Trip));
+                    Assert.Contains(dialogs, d => d.Contains("erfolgreich im Monitor gespeichert"));
+                    Assert.Equal(device.MaxDrehzahl, module.realData.SaveResult.MaxDrehzahl);
+                }
+                finally
+                {
+                    OnlineMonitorFixture.RemovePort(other.HostPort);
+                    if (key != null) ProjectManager.Instance.DeleteMonitor(key);
+                }
             }
         }
 

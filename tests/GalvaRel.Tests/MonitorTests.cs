@@ -43,6 +43,8 @@ namespace GalvaRel.Tests
 
             tree.SelectedNode = node.Nodes[0];
             Ui.Pump(1500);
+            // the configuration manager's passes leave an offline monitor offline
+            Assert.Equal(JalsaLia.Interfaces.ModuleState.NotConnected, key.State);
             Control panel = Ui.Field<SplitContainer>(program.View, "splitContainer1").Panel2.Controls.Cast<Control>().Single(c => c.Visible);
             Assert.Contains(key.ToString(), panel.Name);
             MenuStrip menu = Ui.Field<MenuStrip>(program.View, "menuStrip1");

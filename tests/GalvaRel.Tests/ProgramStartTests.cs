@@ -21,9 +21,14 @@ namespace GalvaRel.Tests
     {
         public readonly ProjectForm Form;
         public readonly MainView View;
+        public readonly string StartCulture;
 
         public ProgramFixture()
         {
+            // the user chose English at an earlier start (Sprache > English)
+            string language = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EXAMPLE_VENDOR_DATA", "language.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(language));
+            File.WriteAllText(language, "en");
             UserData.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "userdata.xml");
             UserManager.Instance.UserData = new UserData();
             ParameterParser.AliasDic.Clear();
@@ -38,6 +43,7 @@ namespace GalvaRel.Tests
                 return Ui.Click(dialog, "Ok");
             });
             View = Form.Controls.OfType<MainView>().Single();
+            StartCulture = Thread.CurrentThread.CurrentUICulture.Name;
         }
 
         /// <summary>
@@ -93,6 +99,38 @@ namespace GalvaRel.Tests
             Assert.Equal("View", UserManager.Instance.GetCurrentUser().LoginName);
             Assert.Contains(Ui.Dialogs, d => d.StartsWith("USB Driver Not Found"));
             Assert.True(ProgramFixture.DontShowFtdiDialog);
+            Assert.Equal("en", program.StartCulture);
+        }
+
+        [Fact]
+        public void AnExceptionOnTheUiThreadIsLoggedAndTheWindowStays()
+        {
+            string notAReport = Path.GetTempFileName();
+            ThreadExceptionEventHandler handler = (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler),
+                typeof(ProjectForm).Assembly.GetType("GalvaRel.Configuration.Program").GetMethod("Application_ThreadException", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static));
+            // what Projekt > Öffnen > Service report does with the chosen file, inside a message that
+            // the window handles (a label's paint), as it handles a menu click
+            Label label = new Label();
+            label.Paint += (s, e) =>
+            {
+                if (label.Tag != null) return;
+                label.Tag = notAReport;
+                ModuleManager.Instance.CreateFromServiceReport(notAReport);
+            };
+            Application.ThreadException += handler;
+            try
+            {
+                program.Form.Controls.Add(label);
+                Ui.Pump();
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+                program.Form.Controls.Remove(label);
+                File.Delete(notAReport);
+            }
+            Assert.NotNull(label.Tag);
+            Assert.True(program.Form.Visible && program.View.Visible);
         }
 
         [Fact]

@@ -82,8 +82,13 @@ namespace GalvaRel.Tests
             OnlineMonitorFixture monitor = OnlineMonitorFixture.Get(program);
             string serial = monitor.Key.SerialNo;
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".mcfg");
+            // an edit that was not sent: the file holds what the module reports
+            Plugin_DOPS_300.Core.Module module = (Plugin_DOPS_300.Core.Module)monitor.Key.Module;
+            Assert.True(monitor.NoReadQueued(10));
+            ushort trip = module.realData.ConfigGen.Gw_Trip;
+            module.configData.ConfigGen.Gw_Trip = (ushort)(trip - 50);
             Assert.Equal("OK", Send("!ReceiveAndSaveConfig:" + serial + "," + file + ";"));
-            Assert.True(System.IO.File.Exists(file));
+            Assert.Contains("<Gw_Trip>" + trip + "</Gw_Trip>", System.IO.File.ReadAllText(file));
             // The read that ReceiveAndSaveConfig queued would overwrite the configuration that ResetConfig loads.
             Assert.True(monitor.NoReadQueued(10));
             Assert.Contains("Backplane", Send("!ResetConfig:" + serial + ",12;"));

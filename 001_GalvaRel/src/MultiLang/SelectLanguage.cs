@@ -15,7 +15,7 @@ namespace MultiLang
         private static readonly string SettingsFile = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EXAMPLE_VENDOR_DATA", "language.txt");
 
-        private readonly ComboBox comboBoxLanguage = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Top };
+        private readonly ComboBox comboBoxLanguage = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Top, FormattingEnabled = true };
 
         public SelectLanguage()
         {

@@ -52,7 +52,8 @@ namespace CSBaseInterface
 
         /// <summary>
         /// Shows the dialog through the UI's handler. A module that waits in Module_Check for the
-        /// user's answer goes on with Module_Available on Yes and is removed on No.
+        /// user's answer goes on with Module_Available on Yes and is removed on No; its port is then
+        /// not searched again until the COM settings are set again.
         /// </summary>
         protected void OnNewDialogEvent(MessageDialogArgs e)
         {
@@ -63,7 +64,10 @@ namespace CSBaseInterface
                 if (e.DlgResult == DialogResult.Yes)
                     module.WorkFlow = WorkFlowState.Module_Available;
                 else if (e.DlgResult == DialogResult.No)
+                {
+                    ComPortsChecker.getInstance.IgnoreComPort(module.Port);
                     module.WorkFlow = WorkFlowState.Module_Remove;
+                }
             }
         }
 

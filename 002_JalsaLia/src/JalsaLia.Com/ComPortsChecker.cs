@@ -69,6 +69,15 @@ namespace JalsaLia.Com
         }
 
         /// <summary>
+        /// The user did not take the module found on the port: it is not looked on again until the
+        /// COM settings are set again.
+        /// </summary>
+        public void IgnoreComPort(IComModule port)
+        {
+            lock (this) ports.Remove(port);
+        }
+
+        /// <summary>
         /// The port lost its module: look on it again at once.
         /// </summary>
         public void CheckComPortNow(IComModule port)

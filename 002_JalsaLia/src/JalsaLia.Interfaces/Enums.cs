@@ -24,12 +24,14 @@ namespace JalsaLia.Interfaces
 
     /// <summary>
     /// Steps of a module's work flow. Plug-ins compare them with &lt; and &gt;=, so the order counts:
-    /// the steps before RESPONSEFINISHED come before a module has answered.
+    /// the steps before RESPONSEFINISHED come before a module has answered. Uninitialized is the
+    /// default, the state of a monitor that no port has found (an offline one); a module found on
+    /// a port enters Init where it is reported (ComSettingsManager).
     /// </summary>
     public enum WorkFlowState
     {
-        Init = 0,
-        Uninitialized,
+        Uninitialized = 0,
+        Init,
         SLEEP,
         SLPWork,
         Module_LookingForMonitor,

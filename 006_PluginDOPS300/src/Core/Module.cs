@@ -560,7 +560,9 @@ namespace Plugin_DOPS_300.Core
         }
 
         /// <summary>
-        /// Writes the current config to the specified file
+        /// Writes the current config to the specified file; a read of the configuration that is
+        /// queued (ReceiveConfiguration) has come back first, so the file holds what the module
+        /// reports. A read that does not come back is an error.
         /// </summary>
         /// <param name="filePath">The file 2 write to</param>
         public void WriteConfigToFile(string filePath)
@@ -568,6 +570,15 @@ namespace Plugin_DOPS_300.Core
             ConfigFileName = filePath;
             try
             {
+                MMS6370ConfigData before = configData.ConfigGen;
+                if (Commands.CmdList.Exists(c => c.M6command == JalsaLia.M6Comands.M6_GET_CONFIG))
+                {
+                    DateTime end = DateTime.Now.AddSeconds(10);
+                    while (Commands.CmdList.Exists(c => c.M6command == JalsaLia.M6Comands.M6_GET_CONFIG) && DateTime.Now < end)
+                        System.Threading.Thread.Sleep(50);
+                    if (configData.ConfigGen == before)
+                        throw new Exception(ml.ml_string(346, "An error has occurred during configuration!") + " " + JalsaLia.M6Comands.M6_GET_CONFIG);
+                }
                 (new DataTypes.MMS6370ConfigFileData(this)).Serialize(ConfigFileName);
             }
             catch (Exception ex)

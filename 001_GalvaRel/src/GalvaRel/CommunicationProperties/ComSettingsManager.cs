@@ -41,6 +41,7 @@ namespace GalvaRel.CommunicationProperties
         {
             ModuleKey key = ModuleManager.CreateNewFoundModule(serialNumber, type, fwVersion, address);
             if (key == null) return;
+            key.Module.WorkFlow = JalsaLia.Interfaces.WorkFlowState.Init;
             key.Module.Port = port;
             port.wf_InUseWithSerialNumber = key;
         }

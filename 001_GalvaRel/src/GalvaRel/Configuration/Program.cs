@@ -120,13 +120,23 @@ namespace GalvaRel.Configuration
                 if (Log.IsErrorEnabled)
                 {
                     int i = 0;
-                    foreach (Exception cause in ((System.ComponentModel.Composition.CompositionException)e.ExceptionObject).RootCauses)
+                    foreach (Exception cause in rootCauses(e.ExceptionObject))
                     {
                         Log.Error("CompositionException RootCauses[" + i + "] " + cause);
                         i++;
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The root causes of a CompositionException, read by reflection: Mono's MEF has no
+        /// RootCauses, and a handler that names it cannot be compiled there (none then).
+        /// </summary>
+        private static System.Collections.Generic.IEnumerable<Exception> rootCauses(object exception)
+        {
+            System.Reflection.PropertyInfo property = exception.GetType().GetProperty("RootCauses");
+            return property == null ? new Exception[0] : (System.Collections.Generic.IEnumerable<Exception>)property.GetValue(exception, null);
         }
 
         // Logs exceptions raised on the UI thread. 
@@ -140,7 +150,7 @@ namespace GalvaRel.Configuration
                 if (Log.IsErrorEnabled)
                 {
                     int i = 0;
-                    foreach (Exception cause in ((System.ComponentModel.Composition.CompositionException)e.Exception).RootCauses)
+                    foreach (Exception cause in rootCauses(e.Exception))
                     {
                         Log.Error("CompositionException RootCauses[" + i + "] " + cause);
                         i++;

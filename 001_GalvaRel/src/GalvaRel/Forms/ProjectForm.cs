@@ -162,6 +162,8 @@ namespace GalvaRel.Forms
 
             this.Activate();
 
+            ShowSelectLanguageDialog();
+
             // The setting is user-scoped and saved at once, so "don't show again" lasts across
             // restarts.
             if(FTDI.IsDriverInstalled() == false && !Settings.Default.DontShowFtdiDialog)

@@ -36,7 +36,9 @@ namespace GalvaRel.Forms
             }
             set
             {
+                if (this.moduleKey != null) this.moduleKey.PropertyChanged -= moduleKey_PropertyChanged;
                 this.moduleKey = value;
+                if (this.moduleKey != null) this.moduleKey.PropertyChanged += moduleKey_PropertyChanged;
                 this.setModule();
             }
         }
@@ -153,6 +155,7 @@ namespace GalvaRel.Forms
             }
 
             this.rackModuleHeader.Visible = true;
+            readModuleKey();
             switch (this.ModuleKey.ModuleType)
             {
                 case M6Modules.Module_DP:
@@ -181,6 +184,23 @@ namespace GalvaRel.Forms
             }
 
             this.Refresh();
+        }
+
+        /// <summary>
+        /// Under Mono the bindings follow neither the key's PropertyChanged nor "Product.ProductName"
+        /// of a source first given as a type: a change of the key (raised on any thread) has the
+        /// tile read it again on its own thread.
+        /// </summary>
+        private void moduleKey_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (this.IsHandleCreated && !this.IsDisposed) this.BeginInvoke((MethodInvoker)readModuleKey);
+        }
+
+        private void readModuleKey()
+        {
+            if (this.moduleKey == null) return;
+            this.moduleKeyBindingSource.ResetBindings(false);
+            if (this.moduleKey.Product != null) this.modLabel._ModuleTypeText = this.moduleKey.Product.ProductName;
         }
 
         /// <summary>
@@ -235,6 +255,7 @@ namespace GalvaRel.Forms
         public void RackModule_Disposed(object sender, EventArgs e)
         {
             MLRuntime.MLRuntime.LanguageChanged -= ml_UpdateControls;
+            if (this.moduleKey != null) this.moduleKey.PropertyChanged -= moduleKey_PropertyChanged;
         }
 
         /// <summary>

@@ -136,6 +136,9 @@ namespace Plugin_DOPS_300.Forms.Components
                     ucConfig.NavigateStatusEvent += new NavigateStatusDelegate(ctrlConfig_NavigateStatusEvent);
 
                     ctrlConfig = new ConfigurationController(module, ucConfig);
+                    // The view takes the module's data now, not first when it is shown: a send
+                    // (finishEditing) may read it before that.
+                    ctrlConfig.FormLoads();
 
                     break;
                 case "UCNewConfig":
