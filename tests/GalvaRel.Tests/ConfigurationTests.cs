@@ -312,7 +312,7 @@ namespace GalvaRel.Tests
         }
 
         [Fact]
-        public void SendRightAfterTheModuleCameOnlineSendsTheModulesConfiguration()
+        public void SendRightAfterTheModuleCameOnlineSendsTheModulesConfigurationWithTheTakenTriggerLevels()
         {
             using (Device other = new Device("SIM6370-000003"))
             {
@@ -329,12 +329,19 @@ namespace GalvaRel.Tests
                     MMS6370ConfigData device = module.realData.ConfigGen.Copy();
                     // the panel loads its tabs while the program idles, the configuration view too
                     UserControlModule panel = (UserControlModule)module.GetConfigControl();
-                    Assert.True(Until(() => { Application.RaiseIdle(EventArgs.Empty); return Ui.Field<object>(panel, "ctrlConfig") != null; }, 10));
+                    Assert.True(Until(() => { Application.RaiseIdle(EventArgs.Empty); return Ui.Field<object>(panel, "ucConfig") != null
+                        && Ui.Field<object>(Ui.Field<object>(panel, "ucConfig"), "userControlSensorInputs1") != null; }, 10));
+                    // the trigger levels the module proposes are taken, from the menu
+                    bool taken = false;
+                    Ui.WithDialogs(() => { Click(MonitorMenu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Automatische Triggerschwellen Erkennung")); Until(() => taken); },
+                        form => taken = form is FormSetTriggerLevel && Ui.Click(form, "Übernehmen"));
+                    MMS6370TriggerlevelData level = module.realData.Triggerlevel;
 
                     List<string> dialogs = Send(() => Click(ConfigMenu("Senden")));
                     Assert.Contains(dialogs, d => d.StartsWith("Konfiguration") && d.Contains("Trip Grenzwert min⁻¹ " + device.Gw_Trip));
                     Assert.Contains(dialogs, d => d.Contains("erfolgreich im Monitor gespeichert"));
                     Assert.Equal(device.MaxDrehzahl, module.realData.SaveResult.MaxDrehzahl);
+                    Assert.Equal(level.MaxSchwelle / 1000.0, module.realData.SaveResult.ObereTriggerSchwelle);
                 }
                 finally
                 {

@@ -595,6 +595,8 @@ namespace Plugin_DOPS_300.Core
             //important for extendedVersion Data
             ((ModuleDataPool)moduleKey.Module).isConfigValid();
             ((ModuleCommands)moduleKey.Module).Commands.RemoveAllCommands();
+            // removed at once: the polls added again below would otherwise be dropped with them
+            ((ModuleCommands)moduleKey.Module).Commands.runRemoveCommands();
 
             int tries = 0;
             Exception custom = null;

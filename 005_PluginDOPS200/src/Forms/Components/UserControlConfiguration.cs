@@ -223,9 +223,8 @@ namespace Plugin_DOPS_300.Forms.Components
             {
                 confData = value;
 
-                // Before the control is created the value is only stored. Pages receive it when
-                // they load.
-                if (Created)
+                // The pages loaded so far take it at once (they may load while the view is not
+                // shown, and the getter hands their values back); the others when they load.
                 {
                     if (userControlInfoPanel1 != null) userControlInfoPanel1.setData(value, false);
                     if (userControlBaseSettings1 != null) userControlBaseSettings1.setData(value, false);
