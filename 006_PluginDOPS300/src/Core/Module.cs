@@ -571,10 +571,11 @@ namespace Plugin_DOPS_300.Core
             try
             {
                 MMS6370ConfigData before = configData.ConfigGen;
-                if (Commands.CmdList.Exists(c => c.M6command == JalsaLia.M6Comands.M6_GET_CONFIG))
+                Predicate<Command> configRead = c => c.M6command == JalsaLia.M6Comands.M6_GET_CONFIG;
+                if (Commands.CmdList.Exists(configRead))
                 {
                     DateTime end = DateTime.Now.AddSeconds(10);
-                    while (Commands.CmdList.Exists(c => c.M6command == JalsaLia.M6Comands.M6_GET_CONFIG) && DateTime.Now < end)
+                    while (Commands.CmdList.Exists(configRead) && DateTime.Now < end)
                         System.Threading.Thread.Sleep(50);
                     if (configData.ConfigGen == before)
                         throw new Exception(ml.ml_string(346, "An error has occurred during configuration!") + " " + JalsaLia.M6Comands.M6_GET_CONFIG);

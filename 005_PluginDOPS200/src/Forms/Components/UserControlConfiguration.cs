@@ -225,15 +225,13 @@ namespace Plugin_DOPS_300.Forms.Components
 
                 // The pages loaded so far take it at once (they may load while the view is not
                 // shown, and the getter hands their values back); the others when they load.
-                {
-                    if (userControlInfoPanel1 != null) userControlInfoPanel1.setData(value, false);
-                    if (userControlBaseSettings1 != null) userControlBaseSettings1.setData(value, false);
-                    if (userControlSensorInputs1 != null) userControlSensorInputs1.setData(value, false);
-                    if (userControlAnalogOutput1 != null) userControlAnalogOutput1.setData(value, false);
-                    if (userControlAnalogOutput2 != null) userControlAnalogOutput2.setData(value, false);
-                    if (userControlLimitValues1  != null) userControlLimitValues1.setData(value, false);
-                    if (userControlTest1 != null) userControlTest1.setData(value, false);
-                }
+                if (userControlInfoPanel1 != null) userControlInfoPanel1.setData(value, false);
+                if (userControlBaseSettings1 != null) userControlBaseSettings1.setData(value, false);
+                if (userControlSensorInputs1 != null) userControlSensorInputs1.setData(value, false);
+                if (userControlAnalogOutput1 != null) userControlAnalogOutput1.setData(value, false);
+                if (userControlAnalogOutput2 != null) userControlAnalogOutput2.setData(value, false);
+                if (userControlLimitValues1  != null) userControlLimitValues1.setData(value, false);
+                if (userControlTest1 != null) userControlTest1.setData(value, false);
             }
             // Writes the values of the loaded pages into the stored object and returns that same
             // instance. Fields of pages never loaded keep the last set or standard values.
