@@ -166,8 +166,8 @@ namespace GalvaRel.Configuration
             if (key.FwVersion == 0)
             {
                 // This follows the same order as getModule: first the highest M6_20 plugin for
-                // version 0, then an exact version match, then a compatible mapping. Unlike
-                // getModule, this exact lookup uses key.ModuleType, and nothing here catches
+                // version 0, then an exact version match, then a compatible mapping. As in
+                // getModule, this exact lookup uses key.ModuleType, but nothing here catches
                 // errors, so an overflowing version throws to the caller.
                 IPlugin highestVersPlugin = pluginManager.GetPluginWithHighestVersion(M6Modules.M6_20);
                 if (highestVersPlugin != null)
@@ -318,7 +318,7 @@ namespace GalvaRel.Configuration
                 catch (Exception e)
                 {
                     Log.Debug(e.Message);
-                    return null;
+                    continue;
                 }
             }
             return null;
@@ -460,7 +460,7 @@ namespace GalvaRel.Configuration
                 // ist Plugin vorhanden,
                 // finde das Plugin mit den richtigen Moduletyp und der passenden Version, 
                 // starte das Plugin wenn noch nicht im Pluginpool vorhanden
-                myPlugin = pluginManager.GetPlugin(M6Modules.M6_20, Convert.ToInt16(key.FwVersion));
+                myPlugin = pluginManager.GetPlugin(key.ModuleType, Convert.ToInt16(key.FwVersion));
                 if (myPlugin != null)
                 {
                     IModule retModule = myPlugin.getModule(key);
