@@ -243,7 +243,7 @@ namespace GalvaRel.Configuration
             //Wenn Rackfitting bereits vergeben ist checken ob noch frei
             if(mod.RackFitting != ModuleKey.UNASIGNED)
             {
-                if (rackFittingArray[mod.RackFitting] != null)
+                if (rackFittingArray[mod.RackFitting] != null && rackFittingArray[mod.RackFitting].ModuleType != JalsaLia.M6Modules.Dummy_Modul)
                     mod.RackFitting = ModuleKey.UNASIGNED;
                 else
                 {
@@ -385,7 +385,8 @@ namespace GalvaRel.Configuration
             }
             catch (Exception e)
             {
-                e.Message.ToString();
+                Log.Error("Projekt konnte nicht gespeichert werden: " + completeFileName, e);
+                throw;
             }
         }
 
@@ -421,7 +422,8 @@ namespace GalvaRel.Configuration
             }
             catch (Exception e)
             {
-                e.Message.ToString();
+                Log.Error("Projekt konnte nicht geladen werden: " + completeFileName, e);
+                throw;
             }
         }
 
