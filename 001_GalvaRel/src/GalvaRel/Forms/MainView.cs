@@ -47,6 +47,7 @@ namespace GalvaRel.Forms
         private TreeNode asProjectNode = new TreeNode();
         private string m_Status_TreeText = ml.ml_string(135,"Status");
         private string m_Config_TreeText = ml.ml_string(153,"Konfiguration");
+        private List<MLRuntime.MLRuntime.LanguageChangedDelegate> treeLanguageHandlers = new List<MLRuntime.MLRuntime.LanguageChangedDelegate>();
 
         #endregion
 
@@ -206,6 +207,16 @@ namespace GalvaRel.Forms
             dopsMan.NewDialogEvent -= new MessageDialogEventHandler(cpc_NewDialogEvent);
 
             MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(ml_UpdateControls);
+            this.releaseTreeLanguageHandlers();
+        }
+
+        private void releaseTreeLanguageHandlers()
+        {
+            foreach (MLRuntime.MLRuntime.LanguageChangedDelegate handler in this.treeLanguageHandlers)
+            {
+                MLRuntime.MLRuntime.LanguageChanged -= handler;
+            }
+            this.treeLanguageHandlers.Clear();
         }
 
         private void pm_UpdateProjectEvent(object sender, EventArgs e)
@@ -294,6 +305,7 @@ namespace GalvaRel.Forms
             // Clearing the tree also detaches asProjectNode. A TreeNode can belong to only one
             // collection, so the Add below would fail without this.
             this.rackTreeView.Nodes.Clear();
+            this.releaseTreeLanguageHandlers();
             if (this.CurrProject == null)
             {
                 this.rackTreeView.Update();
@@ -344,20 +356,24 @@ namespace GalvaRel.Forms
                     moduleInfoNode.Name = key.SerialNo;
                     // The closure captures this child node, so its label follows later language
                     // changes without a rebuild.
-                    MLRuntime.MLRuntime.LanguageChanged += delegate()
+                    MLRuntime.MLRuntime.LanguageChangedDelegate statusHandler = delegate()
                     {
                         moduleInfoNode.Text = ml.ml_string(135, "Status");
                     };
+                    this.treeLanguageHandlers.Add(statusHandler);
+                    MLRuntime.MLRuntime.LanguageChanged += statusHandler;
                     moduleInfoNode.Text = ml.ml_string(135, "Status");
                     moduleInfoNode.Tag = key;
                     node.Nodes.Add(moduleInfoNode);
 
                     TreeNode moduleKKSNode = new TreeNode();
                     moduleKKSNode.Name = key.SerialNo;
-                    MLRuntime.MLRuntime.LanguageChanged += delegate()
+                    MLRuntime.MLRuntime.LanguageChangedDelegate configHandler = delegate()
                     {
                         moduleKKSNode.Text = ml.ml_string(153, "Konfiguration");
                     };
+                    this.treeLanguageHandlers.Add(configHandler);
+                    MLRuntime.MLRuntime.LanguageChanged += configHandler;
                     moduleKKSNode.Text = ml.ml_string(153, "Konfiguration");
                     moduleKKSNode.Tag = key;
                     node.Nodes.Add(moduleKKSNode);
