@@ -168,6 +168,7 @@ namespace GalvaRel.Forms
                     this.pictureBoxMonitor.Image = global::GalvaRel.Properties.Resources._6370_D_DP;
                     this.pictureBoxMonitor.Visible = false;
 
+                    removeStatusControlItems();
                     this.showStatusControlItem(this.moduleKey);
                     break;
                 default:
