@@ -132,9 +132,10 @@ namespace JalsaLia.Application
                 }
                 else
                 {
-                    // CreateDirectory throws on an invalid path or missing rights; nothing here
-                    // catches it, so it reaches the caller.
-                    createDir(dirName);
+                    // CreateDirectory throws on an invalid path or missing rights; that counts as
+                    // an unusable folder.
+                    try { createDir(dirName); }
+                    catch (Exception) { return false; }
                     if (checkDirReadWrite(dirName))
                         return true;
                 }
