@@ -379,16 +379,22 @@ namespace Plugin_DOPS_300.CommandsBase
                     this.moduleResponse.ParseBytes(rcvData);
                 }
 
-                // checkError can reset the step to Step_1 on an intro error. Any non-zero error
-                // code then sets STATE_Error right after, so the error step makes the final
-                // decision.
+                // checkError can reset the step to Step_1 on an intro error. In that case the step
+                // stays at Step_1 so the intro is resent; any other non-zero error code sets
+                // STATE_Error right after, so the error step makes the final decision.
+                bool introRetry = ((moduleResponse.ErrorCode == 7) || (moduleResponse.ErrorCode == 6)) &&
+                                  (introRetryCount <= MAX_RETRIES);
                 checkError(moduleResponse.ErrorCode);
                 if (moduleResponse != null)
                 {
                     moduleResponse.M6ErrorCode = moduleResponse.ErrorCode;
                     moduleResponse.M6ErrorSubCode = moduleResponse.ErrorSubCode;
                 }
-                if (this.moduleResponse.ErrorCode != (int)M6ComModErr.ERR_NONE)
+                if (introRetry)
+                {
+                    //step was reset to Step_1 by checkError, the intro will be resent
+                }
+                else if (this.moduleResponse.ErrorCode != (int)M6ComModErr.ERR_NONE)
                 {
                     moduleData.CmdResult = (int)M6CmdResult.CMD_FAILED;
                     moduleData.M6ErrorCode = moduleResponse.ErrorCode;
