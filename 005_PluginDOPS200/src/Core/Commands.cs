@@ -193,6 +193,7 @@ namespace Plugin_DOPS_200.Core
 
         public void RemoveAllCommands()
         {
+            lock (cmdArray)
             lock (delArray)
             {
                 // Queues every current code, so after the next runRemoveCommands the array is
@@ -210,8 +211,8 @@ namespace Plugin_DOPS_200.Core
             // Cheap exit without locking when nothing has asked for removal.
             if (!bDeleteCheck)
                 return;
-            // Locks are taken as cmdArray then delArray; other methods hold only one of them at a
-            // time, so keep this order.
+            // Locks are taken as cmdArray then delArray; other methods holding both take them in
+            // the same order, so keep this order.
             lock (cmdArray)
             {
                 Command currCmd;
