@@ -91,8 +91,9 @@ namespace Plugin_DOPS_300.Core
 
                         port = value;
 
-                        oldPort.InitAndOpenComPort(this);
-                        oldPort.Settings.Enabled = true;
+                        port.InitAndOpenComPort(this);
+                        port.Settings.Enabled = true;
+                        port.ClosePort();
                     }
                     else
                         port = value;
