@@ -116,11 +116,11 @@ namespace Plugin_DOPS_300.Core
         {
             module.run_UI_Updates();
             module.run_CON_Updates();
-            modulePrintConfigMenuItem.Enabled = module.isConfigInitialized();
+            modulePrintConfigMenuItem.Enabled = module.UserAuthend.HasUserTheRightTo(USER_RIGHTS.R_CNFG) && module.isConfigInitialized();
             // Print and service report entries are re-evaluated on every tick because
             // isConfigInitialized is polled here and not tied to an event. The report also needs
             // the module online.
-            moduleServiceReportCreateMenuItem.Enabled = module.isConfigInitialized() && module.OnlineForGui == ModuleState.ONLINE;
+            moduleServiceReportCreateMenuItem.Enabled = module.UserAuthend.HasUserTheRightTo(USER_RIGHTS.R_CNFG) && module.isConfigInitialized() && module.OnlineForGui == ModuleState.ONLINE;
         }
 
         private void appendEventHandler()
@@ -256,6 +256,7 @@ namespace Plugin_DOPS_300.Core
                 }
                 if (module.Port != null)
                 {
+                    ((INotifyPropertyChanged)module.Port).PropertyChanged -= new PropertyChangedEventHandler(Port_PropertyChanged);
                     ((INotifyPropertyChanged)module.Port).PropertyChanged += new PropertyChangedEventHandler(Port_PropertyChanged);
                     Port_PropertyChanged(this, new PropertyChangedEventArgs(ml.ml_string(587, "Settings")));
                 }
