@@ -216,9 +216,9 @@ namespace Plugin_DOPS_300.Core
         /// <returns>true if it is ok</returns>
         public bool checkPasswordOnModule(bool bIncludeResetPassword = false)
         {
-            // Returns true without any check when the device reports no password, the user
-            // declines to set one, or no status is available yet.
-            if (!checkPasswordIsSetOnModule())
+            // Returns true without any check when the device reports no password or the user
+            // declines to set one. Without status the password is verified on the module.
+            if (!checkPasswordIsSetOnModule() && _module.realData.Status != null)
             {
                 return true;
             }
