@@ -150,7 +150,7 @@ namespace Plugin_DOPS_300.DataTypes
                 }
                 else if (value is uint)
                 {
-                    value = (double)((uint)value / csa.Factor);
+                    value = ((uint)value / (double)csa.Factor);
                 }
                 else if (value is Int16)
                 {
