@@ -195,12 +195,13 @@ namespace Plugin_DOPS_200.DataTypes
         }
 
         /// <summary>
-        /// Because _validity starts at 0 on a new instance, CheckValidity makes no changes here and
-        /// the result keeps the field defaults.
+        /// _validity is set to 255 on the new instance so that CheckValidity writes the defaults
+        /// into the result.
         /// </summary>
         public new static MMS6370InfoData getStandardValues()
         {
             var info = new MMS6370InfoData();
+            info._validity = 255;
             info.CheckValidity();
             return info;
         }
