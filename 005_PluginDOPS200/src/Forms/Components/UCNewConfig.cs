@@ -144,6 +144,7 @@ namespace Plugin_DOPS_300.Forms.Components
                 {
                     monList.Clear();
                 }
+                comboBoxMonitors.DataSource = null;
 
                 return;
             }
@@ -177,10 +178,11 @@ namespace Plugin_DOPS_300.Forms.Components
 
             List<string> monitorFiles = _controller.Module.Plugin.Host.GetListOfMonitorsFromProject((JalsaLia.M6Modules)ModuleNumber.mod_DOPS, _projectFileName);
 
-            // With one monitor file or none, the combo box is disabled and the earlier binding is
-            // kept.
-            if (monitorFiles.Count <= 1)
+            // With no monitor file, the combo box is disabled and the earlier binding is
+            // cleared.
+            if (monitorFiles.Count < 1)
             {
+                comboBoxProjectMonitor.DataSource = null;
                 comboBoxProjectMonitor.Enabled = false;
                 return;
             }
@@ -245,7 +247,7 @@ namespace Plugin_DOPS_300.Forms.Components
 
             if (radioButtonOtherMonitor.Checked == true)
             {
-                String item1 = comboBoxMonitors.SelectedItem.ToString();
+                String item1 = (comboBoxMonitors.SelectedItem != null) ? comboBoxMonitors.SelectedItem.ToString() : "";
 
                 buttonOK.Enabled = (item1.Length > 3) ? true : false;
                 comboBoxMonitors.Enabled = _canEnableOtherMonitors;
