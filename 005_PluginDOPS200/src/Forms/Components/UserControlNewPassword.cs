@@ -127,7 +127,7 @@ namespace Plugin_DOPS_300.Forms.Components
                     string pwd2 = textBoxNewPassword2.Text;
                     if (pwd1 != pwd2)
                     {
-                        error = false;
+                        error = new1PwdState = new2PwdState = false;
                     }
                     else
                     {
@@ -176,6 +176,7 @@ namespace Plugin_DOPS_300.Forms.Components
                         if (password.Length == 0)
                         {
                             error = true;
+                            currPwdState = false;
                         }
                         else
                         {
