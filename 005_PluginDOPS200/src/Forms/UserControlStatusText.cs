@@ -18,6 +18,7 @@ namespace Plugin_DOPS_300.Forms
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TextBox textBoxValue;
         private System.Windows.Forms.Label labelDescription;
+        private bool commentSet;
 
         #endregion Fields...
 
@@ -34,8 +35,7 @@ namespace Plugin_DOPS_300.Forms
         {
             set
             {
-                // A language change later replaces this text through ml_UpdateControls, so a
-                // description set by a caller does not survive it.
+                // A language change keeps a description set through _Comment.
                 this.textBoxValue.Text = value;
             }
             get
@@ -59,6 +59,7 @@ namespace Plugin_DOPS_300.Forms
             set
             {
                 this.labelDescription.Text = value;
+                this.commentSet = true;
             }
             get
             {
@@ -124,7 +125,8 @@ namespace Plugin_DOPS_300.Forms
         {
             // This is not called from the constructor, so until the first language change the
             // label shows the text from the resource file.
-            this.labelDescription.Text = MultiLang.ml.ml_string(320, "Description");
+            if (!this.commentSet)
+                this.labelDescription.Text = MultiLang.ml.ml_string(320, "Description");
         } // ml_UpdateControls
         #endregion Events...
 
