@@ -245,15 +245,16 @@ namespace Plugin_DOPS_200
                 return;
             }
 
-            // The count is read outside the lock, so the array size can differ from what CopyTo
-            // finds. A failed copy is swallowed, and unfilled slots stay null and are still sent
+            // The count is read inside the lock, so the array size matches what CopyTo finds.
+            // A failed copy is swallowed, and unfilled slots stay null and are still sent
             // as null data.
-            Data_3_0[] data_array_tmp = new Data_3_0[(updateFifo.Count)];
+            Data_3_0[] data_array_tmp = new Data_3_0[0];
 
             try
             {
                 lock (updateFifo)
                 {
+                    data_array_tmp = new Data_3_0[(updateFifo.Count)];
                     updateFifo.CopyTo(data_array_tmp, 0);
                     // Clearing inside the same lock as the copy ensures no item added in between
                     // is lost or sent twice.
