@@ -192,9 +192,10 @@ namespace Plugin_DOPS_300
             /// </summary>
             public void RemoveAllCommands()
             {
+                lock (cmdArray)
                 lock (delArray)
                 {
-                    // Keys are read without taking the cmdArray lock.
+                    // Keys are read while holding the cmdArray lock.
                     delArray.AddRange(cmdArray.Keys);
                     this.bDeleteCheck = true;
                 }
