@@ -230,8 +230,8 @@ namespace Plugin_DOPS_300.Core
             DialogResult result = dialog.ShowDialog();
             if (result == DialogResult.OK)
             {
-                ConfigFileName = dialog.FileName;
-                return ConfigFileName;
+                ProjectName = dialog.FileName;
+                return ProjectName;
             }
             return "";
         }
