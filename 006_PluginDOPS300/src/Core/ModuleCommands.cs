@@ -1031,8 +1031,8 @@ namespace Plugin_DOPS_300.Core
                 CmdGroup2<MMS6370ModuleResponse> cmd = new CmdGroup2<MMS6370ModuleResponse>(Port, COMMAND_TIME_OUT, 0, cmdId, M6Modules.M6_MODUL_DMS_300);
                 cmd.ModuleCommand.Addr = (byte)moduleKey.Address;
                 cmd.ModuleCommand.Param1 = param1;
-                cmd.ModuleCommand.Param1 = param2;
-                cmd.ModuleCommand.Param1 = param3;
+                cmd.ModuleCommand.Param2 = param2;
+                cmd.ModuleCommand.Param3 = param3;
 
                 MMS6370ModuleResponse result = cmd.getResult();
                 checkAndProvideCommand(result, commandId);
