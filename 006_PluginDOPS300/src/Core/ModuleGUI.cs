@@ -112,24 +112,24 @@ namespace Plugin_DOPS_300.Core
             }
             else
             {
-                InvokeAtParentForm(
-                    () =>
-                    {
-                        if (!(moduleKey.Module is IRemoteControlable) || ((IRemoteControlable)moduleKey.Module).ShowDialogs)
+                if (!(moduleKey.Module is IRemoteControlable) || ((IRemoteControlable)moduleKey.Module).ShowDialogs)
+                {
+                    InvokeAtParentForm(
+                        () =>
                         {
                             MessageBox.Show(
                                 plugin.getParentWindow(), messageText, infoText,
                                   MessageBoxButtons.OK,
                                   MessageBoxIcon.Error);
-                        }
-                        else
-                        {
-                            // With dialogs suppressed, a failure becomes an exception. If it was
-                            // marshalled through BeginInvoke, it is raised on the UI thread and
-                            // not in this caller.
-                            throw new Exception(messageText);
-                        }
-                    });
+                        });
+                }
+                else
+                {
+                    // With dialogs suppressed, a failure becomes an exception, raised in this
+                    // caller after the status commands are queued.
+                    this.Commands.AddStatusCommands(); //Add commands for status view
+                    throw new Exception(messageText);
+                }
             }
 
             // Runs for both outcomes. When the dialog was posted with BeginInvoke, this can run
