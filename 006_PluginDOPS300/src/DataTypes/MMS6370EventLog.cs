@@ -74,6 +74,7 @@ namespace Plugin_DOPS_300.DataTypes
         public override byte[] getBytes()
         {
             List<byte> ret = Enumerable.ToList(ByteSerializerFactory.ToBytes(this));
+            ret.RemoveRange(TELEGRAM_LENGTH - 2, 2);
             ret.AddRange(BitConverter.GetBytes(CRC.CalcNewCRC(ret.ToArray())));
             return ret.ToArray();
         }
