@@ -241,12 +241,13 @@ namespace Plugin_DOPS_300.DataTypes
         }
 
         /// <summary>
-        /// A newly created object has _validity 0, not 0xFF, so CheckValidity leaves its fields
-        /// unchanged.
+        /// A newly created object is marked as never written (0xFF), so CheckValidity sets its
+        /// fields to defaults.
         /// </summary>
         public static MMS6370InfoData getStandardValues()
         {
             MMS6370InfoData oRet = new MMS6370InfoData();
+            oRet._validity = 0xFF;
             oRet.CheckValidity();
             return oRet;
         }
