@@ -304,10 +304,11 @@ namespace Plugin_DOPS_300.Forms.Components
 
         public void UserControlStatus_Disposed(object sender, EventArgs e)
         {
-            // These unsubscriptions match the two in the constructor. Without them, the static
-            // language event would keep this disposed control alive and keep calling it.
+            // These unsubscriptions match the ones in the constructor. Without them, the static
+            // events would keep this disposed control alive and keep calling it.
             ml.LanguageChanged -= ml_UpdateControls;
             ml.LanguageChanged -= userDefined_UpdateControls;
+            DeveloperMode.Instance.MaintenanceModeActiveChanged -= Instance_MaintenanceModeActiveChanged;
         }
 
         public string AssemblyVersion
