@@ -473,7 +473,7 @@ namespace Plugin_DOPS_300.Forms.Components {
             userControlStatusValue18._ValueInt = value.Warm_start_counter;
             userControlStatusValue18._Unit = "";
 
-            userControlStatusValue12._Description = ml.ml_string(613, "Warmstarts");
+            userControlStatusValue12._Description = ml.ml_string(419, "Kaltstarts Safe-µC");
             userControlStatusValue12._ValueInt = value.KaltstartSafe;
             userControlStatusValue12._Unit = "";
             userControlStatusValue13._Description = ml.ml_string(614, "Kaltstarts");
