@@ -82,6 +82,7 @@ namespace Plugin_DOPS_300.Forms
         public void FormResetKeyWord_Disposed(object sender, EventArgs e)
         {
             MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(ml_UpdateControls);
+            _module.realData.DataChangedEvent -= new DataChangedDelegate(realData_DataChangedEvent);
         }
         #endregion
 
