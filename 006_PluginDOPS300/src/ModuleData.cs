@@ -187,18 +187,19 @@ namespace Plugin_DOPS_300
 
         public void run_UI_DataPool()
         {
-            // Count is read here without the lock, so the array size can be behind the queue when
-            // it is copied.
+            // Count is read here without the lock only to skip an empty queue; the array is sized
+            // inside the lock before it is copied.
             if ((updateFifo == null) || (updateFifo.Count == 0))
                 return;
 
             // If the copy fails, the array stays partly or fully null and those null entries are
             // still sent to handlers.
-            Data_3_0[] copiedData = new Data_3_0[updateFifo.Count];
+            Data_3_0[] copiedData = new Data_3_0[0];
             try
             {
                 lock (updateFifo)
                 {
+                    copiedData = new Data_3_0[updateFifo.Count];
                     updateFifo.CopyTo(copiedData, 0);
                     // Clearing inside the same lock as the copy keeps an item from being added
                     // between them and then lost.
