@@ -147,9 +147,10 @@ namespace GalvaRel.Configuration
             }
             catch (Exception E)
             {
-                // Save errors are only shown in a message box and not rethrown, so the caller
-                // cannot tell the save failed.
+                // Save errors are shown in a message box and rethrown, so the caller does not
+                // take the project as saved.
                 System.Windows.Forms.MessageBox.Show("Fehler beim Seichern des Projekts!\n" + E.Message);
+                throw;
             }
             finally
             {
