@@ -175,6 +175,7 @@ namespace Plugin_DOPS_200.Forms
             // remove the delegate of the language changed event
             // ***********************************************************************
             MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(this.ml_UpdateControls);
+            this._module.realData.DataChangedEvent -= new DataChangedDelegate(realData_DataChangedEvent);
         } // FormResetKeyWord_Disposed
 
         // ***********************************************************************
