@@ -163,11 +163,20 @@ namespace GalvaRel.Tests
             Control control = Ui.Field<Control>(form, "userControlNewPassword1");
             foreach (string name in new[] { "textBoxCurrPassword", "textBoxNewPassword", "textBoxNewPassword2" })
             {
-                TextBox box = Ui.Field<TextBox>(control, name);
-                box.Text = name == "textBoxCurrPassword" ? current : password;
-                Ui.Call(control, name == "textBoxCurrPassword" ? "textBoxCurrPassword_KeyUp" : "textBoxNewPassword_KeyUp", box, new KeyEventArgs(Keys.A));
+                Type(control, name, name == "textBoxCurrPassword" ? current : password);
             }
             return Ui.Click(form, "OK");
+        }
+
+        /// <summary>
+        /// Types the text into a box of the new-password control; gives whether OK is then enabled.
+        /// </summary>
+        private static bool Type(Control control, string name, string text)
+        {
+            TextBox box = Ui.Field<TextBox>(control, name);
+            box.Text = text;
+            Ui.Call(control, name == "textBoxCurrPassword" ? "textBoxCurrPassword_KeyUp" : "textBoxNewPassword_KeyUp", box, new KeyEventArgs(Keys.A));
+            return Ui.Field<Button>(control, "buttonOk").Enabled;
         }
 
         [Fact]
@@ -183,6 +192,20 @@ namespace GalvaRel.Tests
                 Ui.WithDialogs(() => Click("Geräte Kennwort setzen"), form => form is FormNewPassword && NewPassword(form, "", DevicePassword));
                 Assert.Contains(Ui.Dialogs, d => d.Contains("Neues Passwort gesetzt!"));
                 Assert.True(Until(() => Status("F_PasswordStatus") == "True"), "password set");
+
+                // OK goes off again when the new passwords stop matching or the current one is cleared
+                bool[] ok = null;
+                Ui.WithDialogs(() => Click("Geräte Kennwort setzen"), form =>
+                {
+                    if (!(form is FormNewPassword)) return false;
+                    Control control = Ui.Field<Control>(form, "userControlNewPassword1");
+                    Type(control, "textBoxCurrPassword", DevicePassword);
+                    Type(control, "textBoxNewPassword", "Other12");
+                    ok = new[] { Type(control, "textBoxNewPassword2", "Other12"), Type(control, "textBoxNewPassword2", "Other13"),
+                        Type(control, "textBoxNewPassword2", "Other12"), Type(control, "textBoxCurrPassword", "") };
+                    return Ui.Click(form, "Abbrechen");
+                });
+                Assert.Equal(new[] { true, false, true, false }, ok);
 
                 Ui.Dialogs.Clear();
                 Ui.WithDialogs(() => Click("Geräte Kennwort setzen"), form => form is FormNewPassword && NewPassword(form, "Wrong12", "Other12"));

@@ -52,6 +52,18 @@ namespace GalvaRel.Tests
             tree.SelectedNode = node.Nodes[1];
             Ui.Pump(1500);
             Assert.True(panel.Visible);
+
+            // a serial number that is taken is passed over for the next one
+            int next = (int)typeof(ModuleManager).GetField("newSerialNumber", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            ModuleKey taken = ModuleManager.CreateNewModule(next.ToString("00000000"), M6Modules.DOPS);
+            try
+            {
+                Assert.Equal((next + 1).ToString("00000000"), NewMonitor().SerialNo);
+            }
+            finally
+            {
+                ModuleManager.DeleteModule(taken);
+            }
         }
 
         [Fact]
