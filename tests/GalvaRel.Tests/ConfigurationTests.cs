@@ -458,6 +458,24 @@ namespace GalvaRel.Tests
             Ui.WithDialogs(() => Click(Ui.Field<Button>(init, "buttonOK")), Yes);
             Assert.True(Module.configData.ConfigGen.PropertiesEqual(saved));
 
+            // a project file that holds one monitor offers that monitor
+            string project = Path.Combine(folder, "one.prj");
+            File.WriteAllText(Path.Combine(folder, "one.xml"), "<Project><ModuleDictonary><ModuleKey><ModuleType>DOPS</ModuleType><SerializeFileName>saved.mcfg</SerializeFileName></ModuleKey></ModuleDictonary></Project>");
+            using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddFile(Path.Combine(folder, "one.xml"), "");
+                zip.AddFile(file, "");
+                zip.Save(project);
+            }
+            Module.LoadDefaultConfig();
+            Click(ConfigMenu("Initialisieren"));
+            Ui.Field<RadioButton>(init, "radioButtonSavedProjectConfig").Checked = true;
+            Ui.WithDialogs(() => Click(Ui.Field<Button>(init, "buttonLoadProjectConfig")), dialog => AnswerFile(dialog, project));
+            ComboBox offered = Ui.Field<ComboBox>(init, "comboBoxProjectMonitor");
+            Assert.True(offered.Enabled && offered.Items.Count == 1, "the project's monitor is offered");
+            Ui.WithDialogs(() => Click(Ui.Field<Button>(init, "buttonOK")), Yes);
+            Assert.True(Module.configData.ConfigGen.PropertiesEqual(saved));
+
             List<ModuleKey> keys = ProjectManager.Instance.CurrentProject.ModuleDictonary.ToList();
             program.ClickMenu("toolStripMenuItemNewModule");
             ModuleKey other = ProjectManager.Instance.CurrentProject.ModuleDictonary.Except(keys).Single();
