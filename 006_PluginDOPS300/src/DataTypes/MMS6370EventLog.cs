@@ -14,7 +14,7 @@ namespace Plugin_DOPS_300.DataTypes
         /// </summary>
         public const Int32 TELEGRAM_LENGTH = 254;
 
-        [ByteSerializer((int)TELEGRAM_LENGTH - 2)]
+        [ByteSerializer(TELEGRAM_LENGTH - 2)]
         private UInt16 _crc;
         /// <summary>
         /// CRC vom Modul berechnet und mitgesendet
@@ -28,7 +28,7 @@ namespace Plugin_DOPS_300.DataTypes
         /// <summary>
         /// Liste der Ereignisse, es sind 42 Meldungen an der Zahl
         /// </summary>
-        [ByteSerializer((int)0)]
+        [ByteSerializer(0)]
         private EventEntry[] log = new EventEntry[42];
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace Plugin_DOPS_300.DataTypes
         /// <summary>
         /// Zeit der Meldung im Long-Time Format (s seit 1.1.1970)
         /// </summary>
-        [ByteSerializer((int)0)]
+        [ByteSerializer(0)]
         private UInt32 _eventTime;
 
         public UInt32 EventTime
@@ -114,7 +114,7 @@ namespace Plugin_DOPS_300.DataTypes
         /// <summary>
         /// Modulbezeichnung zu der Meldung
         /// </summary>
-        [ByteSerializer((int)4)]
+        [ByteSerializer(4)]
         private Byte _eventModule;
 
         public byte EventModule
@@ -126,7 +126,7 @@ namespace Plugin_DOPS_300.DataTypes
         /// <summary>
         /// Fehlercode des Moduls; Kap 6.2.6
         /// </summary>
-        [ByteSerializer((int)5)]
+        [ByteSerializer(5)]
         private Byte _eventErrorCode;
 
         public byte EventErrorCode
