@@ -150,7 +150,7 @@ namespace Plugin_DOPS_300.DataTypes
                 }
                 else if (value is uint)
                 {
-                    value = ((uint)value / (double)csa.Factor);
+                    value = (uint)value / (double)csa.Factor;
                 }
                 else if (value is Int16)
                 {
