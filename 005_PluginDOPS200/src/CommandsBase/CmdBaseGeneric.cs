@@ -382,9 +382,7 @@ namespace Plugin_DOPS_300.CommandsBase
                 // checkError can reset the step to Step_1 on an intro error. In that case the step
                 // stays at Step_1 so the intro is resent; any other non-zero error code sets
                 // STATE_Error right after, so the error step makes the final decision.
-                bool introRetry = ((moduleResponse.ErrorCode == 7) || (moduleResponse.ErrorCode == 6)) &&
-                                  (introRetryCount <= MAX_RETRIES);
-                checkError(moduleResponse.ErrorCode);
+                bool introRetry = checkError(moduleResponse.ErrorCode);
                 if (moduleResponse != null)
                 {
                     moduleResponse.M6ErrorCode = moduleResponse.ErrorCode;
@@ -415,7 +413,8 @@ namespace Plugin_DOPS_300.CommandsBase
         /// Checks the error code and calls the correct retry function.
         /// </summary>
         /// <param name="errorCode">Error code received from module.</param>
-        private void checkError(int errorCode)
+        /// <returns>true when the step was set back to resend the intro.</returns>
+        private bool checkError(int errorCode)
         {
                 // Error codes 6 and 7 are treated as intro errors that justify resending the
                 // intro. Every other code, including 0, is counted as undefined data.
@@ -428,6 +427,7 @@ namespace Plugin_DOPS_300.CommandsBase
                     {
                         //get back to beginn step and resend the intro
                         currStep = StateMachine.STATE_Step_1;
+                        return true;
 
                     }
                 }
@@ -437,7 +437,7 @@ namespace Plugin_DOPS_300.CommandsBase
                     gotUndefinedData++;
                 }            
 
-                
+                return false;
         }
 
         /// <summary>
