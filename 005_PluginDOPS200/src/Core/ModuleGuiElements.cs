@@ -232,7 +232,6 @@ namespace Plugin_DOPS_300.Core
                 {
                     lock (syncRoot)
                     {
-                        // Creating the status panel also wires the port handlers.
                         if (userControlStatus == null)
                         {
                             userControlStatus = new UserControlFrontPanelSmall(module);
@@ -243,17 +242,12 @@ namespace Plugin_DOPS_300.Core
                             // The user-change handler is called once so that all entries start
                             // with the right enabled state.
                             UserAuthend_UserChanged(this, new EventArgs());
-                            // A module without a port gets no port or settings handlers, and its
-                            // connect and disconnect entries keep the states set by
-                            // enableMenuItems.
-                            if (module.Port != null)
-                            {
-                                ((INotifyPropertyChanged)module.Port).PropertyChanged += new PropertyChangedEventHandler(Port_PropertyChanged);
-                                Port_PropertyChanged(this, new PropertyChangedEventArgs(ml.ml_string(587, "Settings")));
-                            }
                         }
                     }
                 }
+                // Every read wires the port handlers once, to the port the module has now. A module
+                // without a port gets no port or settings handlers, and its connect and disconnect
+                // entries keep the states set by enableMenuItems.
                 if (module.Port != null)
                 {
                     ((INotifyPropertyChanged)module.Port).PropertyChanged -= new PropertyChangedEventHandler(Port_PropertyChanged);
