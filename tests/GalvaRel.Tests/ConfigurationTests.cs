@@ -63,6 +63,7 @@ namespace GalvaRel.Tests
                     Module.password.checkPasswordOnModule();
                     Module.password.NewPassword = "";
                     Module.password.setNewPasswordOnModule();
+                    Until(PasswordCommandDone, 5);
                 }
                 if (!Module.realData.ConfigGen.PropertiesEqual(Module.configData.ConfigGen))
                 {
@@ -94,9 +95,18 @@ namespace GalvaRel.Tests
         {
             Module.password.NewPassword = password;
             Assert.True(Module.password.setNewPasswordOnModule(), "device password not set");
-            // The module takes the new password as its own after the device's answer.
-            Assert.True(Until(() => Module.password.Password == password, 5));
+            Assert.True(Until(PasswordCommandDone, 5) && Module.password.Password == password);
             passwordSet = password != "";
+        }
+
+        /// <summary>
+        /// The device's answer is reported a moment before the module takes the new password as
+        /// its own: only once the set command is done is a later change of the password kept, and
+        /// a logout no longer leaves the old one stored for the user.
+        /// </summary>
+        private bool PasswordCommandDone()
+        {
+            return !Module.Commands.CmdList.Any(c => c.M6command == M6Comands.GABTA_SET_PASSWORD);
         }
 
         private ToolStripMenuItem MonitorMenu
