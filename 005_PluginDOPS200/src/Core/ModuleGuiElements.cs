@@ -116,11 +116,12 @@ namespace Plugin_DOPS_300.Core
         {
             module.run_UI_Updates();
             module.run_CON_Updates();
-            modulePrintConfigMenuItem.Enabled = module.UserAuthend.HasUserTheRightTo(USER_RIGHTS.R_CNFG) && module.isConfigInitialized();
             // Print and service report entries are re-evaluated on every tick because
             // isConfigInitialized is polled here and not tied to an event. The report also needs
             // the module online.
-            moduleServiceReportCreateMenuItem.Enabled = module.UserAuthend.HasUserTheRightTo(USER_RIGHTS.R_CNFG) && module.isConfigInitialized() && module.OnlineForGui == ModuleState.ONLINE;
+            bool configPrintable = module.UserAuthend.HasUserTheRightTo(USER_RIGHTS.R_CNFG) && module.isConfigInitialized();
+            modulePrintConfigMenuItem.Enabled = configPrintable;
+            moduleServiceReportCreateMenuItem.Enabled = configPrintable && module.OnlineForGui == ModuleState.ONLINE;
         }
 
         private void appendEventHandler()
