@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -5,7 +6,10 @@ using GalvaRel.Configuration;
 using GalvaRel.Forms;
 using JalsaLia;
 using JalsaLia.Modules;
+using JalsaLia.UserAdmin;
 using Microsoft.Reporting.WinForms;
+using Plugin_DOPS_300.Core;
+using Plugin_DOPS_300.Forms.Components;
 using RemoteControlInterface;
 using Xunit;
 
@@ -63,6 +67,44 @@ namespace GalvaRel.Tests
             finally
             {
                 ModuleManager.DeleteModule(taken);
+            }
+        }
+
+        /// <summary>
+        /// The number of handlers on an event held in a field of owner's type or a base type.
+        /// </summary>
+        private static int Handlers(Type type, object owner, string name)
+        {
+            const System.Reflection.BindingFlags Flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            for (; type.GetField(name, Flags) == null; type = type.BaseType) { }
+            Delegate handlers = (Delegate)type.GetField(name, Flags).GetValue(owner);
+            return handlers == null ? 0 : handlers.GetInvocationList().Length;
+        }
+
+        [Fact]
+        public void DisposedPanelsNoLongerHangOnTheModuleTheUserOrTheLanguage()
+        {
+            ModuleKey key = NewMonitor();
+            Module module = (Module)key.Module;
+            Func<string> handlers = () => string.Join(",", Handlers(typeof(MLRuntime.MLRuntime), null, "LanguageChanged"), Handlers(typeof(UserManager), UserManager.Instance, "UserChanged"),
+                Handlers(module.realData.GetType(), module.realData, "DataChangedEvent"), Handlers(module.configData.GetType(), module.configData, "DataChangedEvent"));
+            string before = handlers();
+            Assert.True(UserManager.Instance.LoginUser("Admin", "Admin1"));
+            try
+            {
+                UserControlModule panel = (UserControlModule)module.GetConfigControl();
+                Control small = module.GetStatusControl();
+                Assert.NotNull(panel.CtrlConfig);
+                Ui.Pump();
+                Assert.NotEqual(before, handlers());
+                panel.Dispose();
+                small.Dispose();
+                Assert.Equal(before, handlers());
+            }
+            finally
+            {
+                UserManager.Instance.LogoutUser();
+                ProjectManager.Instance.DeleteMonitor(key);
             }
         }
 

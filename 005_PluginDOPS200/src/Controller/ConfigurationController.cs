@@ -52,12 +52,20 @@ namespace Plugin_DOPS_300.Controller
 
 			_view.AddListener(this);
 
-			// The handlers stay registered for the lifetime of the module and the language
-			// runtime, since they are never removed.
+			// The handlers stay registered until the view is disposed.
 			_module.realData.DataChangedEvent += new DataChangedDelegate(Real_DataChangedEvent);
 			_module.configData.DataChangedEvent += new DataChangedDelegate(Config_DataChangedEvent);
 			_module.PropertyChanged += new PropertyChangedEventHandler(_module_PropertyChanged);
 			global::MLRuntime.MLRuntime.LanguageChanged += new global::MLRuntime.MLRuntime.LanguageChangedDelegate(MLRuntime_LanguageChanged);
+			((IComponent)view).Disposed += new EventHandler(view_Disposed);
+		}
+
+		private void view_Disposed(object sender, EventArgs e)
+		{
+			_module.realData.DataChangedEvent -= new DataChangedDelegate(Real_DataChangedEvent);
+			_module.configData.DataChangedEvent -= new DataChangedDelegate(Config_DataChangedEvent);
+			_module.PropertyChanged -= new PropertyChangedEventHandler(_module_PropertyChanged);
+			global::MLRuntime.MLRuntime.LanguageChanged -= new global::MLRuntime.MLRuntime.LanguageChangedDelegate(MLRuntime_LanguageChanged);
 		}
 
 		/// <summary>

@@ -40,6 +40,17 @@ namespace Plugin_DOPS_300.Controller
             // The difference header carries localized text, so it is rebuilt whenever the language
             // changes.
             MLRuntime.MLRuntime.LanguageChanged += new MLRuntime.MLRuntime.LanguageChangedDelegate(MLRuntime_LanguageChanged);
+            // The handlers go with the view, so the module and the language runtime no longer
+            // hold this controller once the view is disposed.
+            ((IComponent)view).Disposed += new EventHandler(view_Disposed);
+        }
+
+        private void view_Disposed(object sender, EventArgs e)
+        {
+            _module.realData.DataChangedEvent -= new DataChangedDelegate(realDataChangedEvent);
+            _module.configData.DataChangedEvent -= new DataChangedDelegate(configData_DataChangedEvent);
+            _module.PropertyChanged -= new PropertyChangedEventHandler(model_PropertyChanged);
+            MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(MLRuntime_LanguageChanged);
         }
 
         /// <summary>

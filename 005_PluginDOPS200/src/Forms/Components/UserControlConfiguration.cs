@@ -422,6 +422,7 @@ namespace Plugin_DOPS_300.Forms.Components
         {
             MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(ml_UpdateControls);
             MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(userDefined_UpdateControls);
+            if (controller != null) controller.module.UserAuthend.UserChanged -= new EventHandler(UserAuthend_UserChanged);
         }
         #endregion
 

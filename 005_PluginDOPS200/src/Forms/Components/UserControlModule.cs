@@ -229,12 +229,13 @@ namespace Plugin_DOPS_300.Forms.Components
   
         /// <summary>
         /// Removing with a new delegate works because delegates compare by target and method.
-        /// Without this, the static event would keep this control alive.
+        /// Without this, the static event and the user change event would keep this control alive.
         /// </summary>
         public void UserControlModule_Disposed(object sender, EventArgs e)
         {
             MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(ml_UpdateControls);
             MLRuntime.MLRuntime.LanguageChanged -= new MLRuntime.MLRuntime.LanguageChangedDelegate(userDefined_UpdateControls);
+            module.UserAuthend.UserChanged -= new EventHandler(UserAuthend_UserChanged);
         }
 
         protected virtual void ml_UpdateControls()
