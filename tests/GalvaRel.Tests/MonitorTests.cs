@@ -71,13 +71,11 @@ namespace GalvaRel.Tests
         }
 
         /// <summary>
-        /// The number of handlers on an event held in a field of owner's type or a base type.
+        /// The number of handlers on an event that type declares (owner is null for a static one).
         /// </summary>
         private static int Handlers(Type type, object owner, string name)
         {
-            const System.Reflection.BindingFlags Flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
-            for (; type.GetField(name, Flags) == null; type = type.BaseType) { }
-            Delegate handlers = (Delegate)type.GetField(name, Flags).GetValue(owner);
+            Delegate handlers = (Delegate)type.GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance).GetValue(owner);
             return handlers == null ? 0 : handlers.GetInvocationList().Length;
         }
 
